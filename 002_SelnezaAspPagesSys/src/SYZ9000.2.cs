@@ -390,43 +390,6 @@ namespace Selneza.Asp.Pages.Sys {
                 }
             }
         }
-        #region StructConception
-        private enum enum_ControlType { L_Base, L_Date, L_Month, L_Period, L_Text, L_Combo, 
-            L_CurrencyText, L_DateMask, L_Text_Button, L_Text_Button_Text, L_CheckBox };
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct struct_Condition_Item {
-            public enum_ControlType ctrlType;
-            public int iNum;
-            public string strName;
-            public string strMaxValue;
-            public string strMinValue;
-            public string strIndex;
-            public string strMask;
-            public string strCondition;
-            public string strHelpCondition;
-            public string strFormat;
-            public DataSet ds;
-
-            /// <summary>
-            /// A static default instance, with all fields at their default values.
-            /// </summary>
-            public static struct_Condition_Item Empty = new SYZ9000.struct_Condition_Item();
-        }
-
-
-
-        private struct struct_CROSSTAB_Col_Info {
-            public int iCol;
-            public bool bIsCommon;
-            public int iOriginCol;
-            public string strFieldName;
-            public string strTitle_0;
-            public string strTitle_1;
-
-            public static struct_CROSSTAB_Col_Info Empty = new struct_CROSSTAB_Col_Info();
-        }
-        #endregion
 
         private void _flexH_AfterRowChange(object sender, C1.Win.C1FlexGrid.RangeEventArgs e) {
             try {

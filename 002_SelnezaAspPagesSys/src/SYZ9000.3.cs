@@ -491,12 +491,6 @@ namespace Selneza.Asp.Pages.Sys
             }
         }
 
-        enum IsSaveType
-        {
-            NOT_ACCEPT = 0,
-            NOT_SAVE = 1,
-            YES_SAVE = 2
-        }
 
         private IsSaveType IsSaveData()
         {

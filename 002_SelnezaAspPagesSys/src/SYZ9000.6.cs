@@ -14,7 +14,6 @@ using Selneza.Asp.Windows.OneControls.OneGrids;
 using Selneza.Asp.Windows.BpControls;  //BpControl
 using Selneza.Asp.Windows.Print;       //Print
 using Selneza.Asp.Windows.AutoPrint;   //AutoPrint
-using g_LngUtil;                    //资源
 using Selneza.Asp.Pages.Common;        //资源 //2010/03/09,CRM 배포 적용되지 않음 대응
 using Selneza.Asp.Pages.Common.EncryptPersonalInfo;    //개인정보 암호화
 using Selneza.Asp.Windows.Forms;       //Border Control

@@ -3,15 +3,8 @@ using System.Windows.Forms;
 
 using Selneza.Asp.Windows.Forms;
 using Selneza.Asp.Windows.Controls;
-using Selneza.Controls;
-using Selneza.ConnectBiz;
-using Selneza.FlexGrid;
-using Selneza.FlexGrid.BaseInterface;
 using Selneza.Asp.Windows;
-using Cxs.BL.BC.BCModuleInfo;
 using Selneza.Asp.Pages.Common;
-using Cxs.BL;
-using Cxs.DA;
 
 namespace Selneza.Asp.Pages.Sys {
 	public partial class SYZ9000 : PageBase {
