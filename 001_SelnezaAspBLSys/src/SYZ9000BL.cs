@@ -97,6 +97,7 @@ namespace Selneza.Asp.BL.Sys
                 IDataParameterCollection param = null;
                 
                 SetData("USP_SYZ9000_PROCEDURE_EXECUTE", new object[3] { langkind, co_cd, strPROCEDURE }, false, ref param);
+                rtnDtTrans = GetData("USP_SYZ9000_QUERY_SELECT", new object[3] { langkind, co_cd, strQUERY });
             }
             catch (System.Exception ex)
             {

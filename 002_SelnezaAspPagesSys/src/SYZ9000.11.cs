@@ -2,13 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Selneza.Asp.Windows.Connector.i3Connection;
 using Selneza.Asp.Pages.Common;
 using Selneza.Asp.Windows.Base;
-using Selneza.Asp.Windows.Base.IG;
 
-using Selneza.BCL.Util.Data;
-using Selneza.BCL.Util.Object;
 using Selneza.BCL.Windows.Controls;
 using Selneza.BCL.Windows.Controls.Controls.Container;
 
@@ -19,7 +15,6 @@ using Selneza.Asp.Windows.OneControls.FlexGrids;
 using Selneza.Asp.Windows.OneControls.OneGrids;
 
 using Selneza.Asp.Windows.OneControls;
-using Selneza.Asp.Pages.Common.EncryptPersonalInfo;
 using ModuleInfoManagerCom;
 using System.Collections.Generic;
 using Selneza.BCL.Util;

@@ -7,10 +7,9 @@ using System.Windows.Forms;
 using Selneza.BCL.Windows.Controls;
 using Selneza.Asp.Windows.Base;
 using Selneza.Asp.Windows.Base.ConstVariable;
-using Selneza.Asp.Windows.Base.IGlobal;
+using static Selneza.Asp.Windows.Base.IGlobal;
 using Selneza.Asp.Windows.Base.Style;
 using Selneza.Asp.Pages.Common;
-using Selneza.Asp.Windows.FlexGrids;
 using Selneza.Asp.Windows.OneControls.FlexGrids;
 using Selneza.Asp.Windows.AutoPrint;
 

@@ -1,15 +1,10 @@
 using C1.Win.C1FlexGrid;
 using Selneza.Asp.Pages.Common;
-using Selneza.Asp.Pages.Sys.Common;
 using Selneza.Asp.Windows.Base;
 using Selneza.Asp.Windows.BpControls;
-using Selneza.Asp.Windows.FlexControls;
-using Selneza.Asp.Windows.FlexControls.FlexGrids;
 using Selneza.Asp.Windows.Forms;
-using Selneza.Asp.Windows.MessageBox;
 using Selneza.Asp.Windows.OneControls;
 using Selneza.Asp.Windows.Print;
-using Selneza.Asp.Windows.Util;
 using Selneza.BCL.Util;
 using Selneza.BCL.Windows.Controls;
 using System;
@@ -80,13 +75,13 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_Text_Button:
                                     m_prnHelper.SetStringData("@@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i]).AControl).Text));
+                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i])).AControl.Text));
                                     m_prnHelper.SetColumnInfo("@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
                                             , LangUtil.GetLangString(Selneza.Asp.Windows.Base.IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1008, "조회조건 - ") + ((L_Text_Button)m_oCondition[i]).LabelText);
                                     break;
                                 case enum_ControlType.L_Text_Button_Text:
                                     m_prnHelper.SetStringData("@@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1} {2}", ((L_Text_Button_Text)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button_Text)m_oCondition[i]).AControl).Text
+                                            , string.Format("{0} : {1} {2}", ((L_Text_Button_Text)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button_Text)m_oCondition[i])).AControl.Text
                                                 , ((L_Text_Button_Text)m_oCondition[i]).CControl.Text));
                                     m_prnHelper.SetColumnInfo("@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
                                             , LangUtil.GetLangString(Selneza.Asp.Windows.Base.IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1008, "조회조건 - ") + ((L_Text_Button_Text)m_oCondition[i]).LabelText);
@@ -434,7 +429,7 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_Text_Button:
                                     oParam.AddCondition("CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i]).AControl).Text));
+                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i])).AControl.Text));
                                     break;
                                 case enum_ControlType.L_Text_Button_Text:
                                     // The automatic layout shows only the CControl text for this

@@ -3,13 +3,11 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
-using Selneza.Asp.Windows.Base.Extensions;
 using Selneza.Asp.Windows.Base;
 using Selneza.Asp.Windows.Base.Events;
 using Selneza.Asp.Windows.Forms;
 using Selneza.Asp.Windows.OneControls;
 using Selneza.Asp.Pages.Common;
-using Selneza.Asp.Windows.Base.ComEventArgs;
 using C1.Win.C1FlexGrid;
 using ChartFX.WinForms;
 using Selneza.Asp.Windows.BpControls;
@@ -386,7 +384,7 @@ namespace Selneza.Asp.Pages.Sys
 
         }
 
-        private void _flexMain_AddNewRow(string strColumn, bool bFocus)
+        private void _flexMain_AddNewRow(string strColumn, bool bFocus = false)
         {
             try
             {

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using Selneza.BCL.Util;                //Util
 using Selneza.BCL.Windows.Controls;    //Windows Controls
 using Selneza.Asp.Windows.Base;        //Base
-using Selneza.Asp.Windows.Connector;   //Connector
 using Selneza.Asp.Windows.Charts;      //Charts
 using Selneza.Asp.Windows.OneControls; //OneControl
 using Selneza.Asp.Windows.OneControls.OneGrids;
@@ -15,7 +14,6 @@ using Selneza.Asp.Windows.BpControls;  //BpControl
 using Selneza.Asp.Windows.Print;       //Print
 using Selneza.Asp.Windows.AutoPrint;   //AutoPrint
 using Selneza.Asp.Pages.Common;        //资源 //2010/03/09,CRM 배포 적용되지 않음 대응
-using Selneza.Asp.Pages.Common.EncryptPersonalInfo;    //개인정보 암호화
 using Selneza.Asp.Windows.Forms;       //Border Control
 using C1.Win.C1FlexGrid;
 using ChartFX.WinForms;

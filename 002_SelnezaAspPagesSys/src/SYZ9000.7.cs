@@ -11,10 +11,8 @@ using Selneza.Asp.Windows.OneControls;
 using Selneza.Asp.Windows.BpControls;
 
 using Selneza.Asp.Windows.OneControls.OneGrids;
-using Selneza.Asp.Windows.OneControls.VpStructure;
 
 using Selneza.Asp.Windows.OneControls.FlexGrids;
-using Selneza.Asp.Windows.OneControls.FlexGrids.SpreadSheet;
 using Selneza.Asp.Pages.Common;
 using Selneza.Asp.Pages.Common.BPM;
 

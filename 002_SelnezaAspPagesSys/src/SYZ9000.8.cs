@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Selneza.Asp.Windows.Forms;
-using Selneza.Asp.Windows.Controls;
 using Selneza.Asp.Windows;
 using Selneza.Asp.Pages.Common;
 

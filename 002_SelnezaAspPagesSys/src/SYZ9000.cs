@@ -10,10 +10,6 @@ using Selneza.Asp.Pages.Common;
 using Selneza.Asp.Pages.Common.BPM;
 
 using Selneza.Asp.Windows.Base;
-using Selneza.Asp.Windows.Base.InfoClass;
-using Selneza.Asp.Windows.Base.Enums;
-using Selneza.Asp.Windows.Base.Multilingual;
-using Selneza.Asp.Windows.Connector;
 using Selneza.Asp.Windows.AutoPrint;
 using Selneza.Asp.Windows.Print;
 using Selneza.Asp.Windows.OneControls.FlexGrids;

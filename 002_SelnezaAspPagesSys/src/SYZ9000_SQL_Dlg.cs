@@ -11,7 +11,6 @@ using Selneza.Asp.Windows.Base;
 using Selneza.Asp.Windows.BpControls;
 using Selneza.Asp.Windows.Forms;
 using Selneza.Asp.Windows.OneControls.FlexGrids;
-using Selneza.Asp.Windows.OneControls.Office;
 using Selneza.Asp.Windows.OneControls.OneGrids;
 
 using Selneza.BCL.Windows.Controls;

@@ -5,7 +5,6 @@ using C1.Win.C1FlexGrid;
 using Selneza.Asp.Windows.Base;
 using Selneza.Asp.Windows.BpControls;
 using Selneza.Asp.Windows.Charts;
-using Selneza.Asp.Windows.Connector;
 using Selneza.Asp.Windows.Forms;
 using Selneza.Asp.Windows.Print;
 using Selneza.Asp.Windows.OneControls;
@@ -79,7 +78,7 @@ namespace Selneza.Asp.Pages.Sys
             this.Close();
         }
 
-        private void oFILE_RDS_HelpButtonClick(object sender, HelpEventArgs e)
+        private void oFILE_RDS_HelpButtonClick(object sender, Selneza.Asp.Windows.BpControls.HelpEventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.InitialDirectory = string.Format("{0}Print\\{1}\\", IGlobal.InfoSys.ExecuteDir, IGlobal.GlobalConfig.CApplication.Language);
