@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.Drawing;
 using System.Globalization;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -83,38 +84,81 @@ namespace Selneza.Asp.Windows.Base
 
             public static DialogResult ShowMsg(string text)
             {
-                return MessageBox.Show(text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return Show(text, MessageBoxButtons.OK, SystemIcons.Information, DialogResult.OK);
             }
 
             public static DialogResult ShowMsg(string text, MessageBoxButtons buttons, Msg.IconType icon)
             {
-                return MessageBox.Show(text, Caption, buttons, ToIcon(icon));
+                return Show(text, buttons, ToIcon(icon), DialogResult.None);
             }
 
-            /// <summary>As ShowMsg, with defaultResult's button focused.</summary>
+            /// <summary>As ShowMsg, with defaultResult's button the default.</summary>
             public static DialogResult ShowMsg(string text, MessageBoxButtons buttons, Msg.IconType icon, DialogResult defaultResult)
             {
-                DialogResult[] order;
-                switch (buttons)
-                {
-                    case MessageBoxButtons.OKCancel: order = new[] { DialogResult.OK, DialogResult.Cancel }; break;
-                    case MessageBoxButtons.AbortRetryIgnore: order = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
-                    case MessageBoxButtons.YesNoCancel: order = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; break;
-                    case MessageBoxButtons.YesNo: order = new[] { DialogResult.Yes, DialogResult.No }; break;
-                    case MessageBoxButtons.RetryCancel: order = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
-                    default: order = new[] { DialogResult.OK }; break;
-                }
-                int index = Array.IndexOf(order, defaultResult);
-                MessageBoxDefaultButton button = index == 2 ? MessageBoxDefaultButton.Button3
-                    : index == 1 ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1;
-                return MessageBox.Show(text, Caption, buttons, ToIcon(icon), button);
+                return Show(text, buttons, ToIcon(icon), defaultResult);
             }
 
             /// <summary>Writes the error to stderr and shows its message.</summary>
             public static DialogResult ShowError(Exception ex)
             {
                 Console.Error.WriteLine(ex);
-                return MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return Show(ex.Message, MessageBoxButtons.OK, SystemIcons.Error, DialogResult.OK);
+            }
+
+            static Icon ToIcon(Msg.IconType icon)
+            {
+                return icon == Msg.IconType.Question ? SystemIcons.Question : SystemIcons.Information;
+            }
+
+            /// <summary>
+            /// The modal message box "Msg": icon, the text in label "message", buttons "btnYes",
+            /// "btnNo", ... (first or defaultResult's the default); returns the button's result.
+            /// </summary>
+            static DialogResult Show(string text, MessageBoxButtons buttons, Icon icon, DialogResult defaultResult)
+            {
+                DialogResult[] results;
+                switch (buttons)
+                {
+                    case MessageBoxButtons.OKCancel: results = new[] { DialogResult.OK, DialogResult.Cancel }; break;
+                    case MessageBoxButtons.AbortRetryIgnore: results = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
+                    case MessageBoxButtons.YesNoCancel: results = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; break;
+                    case MessageBoxButtons.YesNo: results = new[] { DialogResult.Yes, DialogResult.No }; break;
+                    case MessageBoxButtons.RetryCancel: results = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
+                    default: results = new[] { DialogResult.OK }; break;
+                }
+                using (Form box = new Form { Name = "Msg", Text = Caption, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent })
+                {
+                    Size textSize = TextRenderer.MeasureText(text, box.Font, new Size(420, 0), TextFormatFlags.WordBreak);
+                    box.Controls.Add(new PictureBox { Image = icon.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32) });
+                    box.Controls.Add(new Label { Name = "message", Text = text, Location = new Point(56, 12), Size = textSize + new Size(4, 4) });
+                    int top = Math.Max(textSize.Height, 32) + 24;
+                    int width = Math.Max(56 + textSize.Width + 16, results.Length * 81 + 12);
+                    for (int i = 0; i < results.Length; i++)
+                    {
+                        Button button = new Button { Name = "btn" + results[i], Text = ButtonText(results[i]), DialogResult = results[i], Size = new Size(75, 23) };
+                        button.Location = new Point(width - (results.Length - i) * 81, top);
+                        box.Controls.Add(button);
+                        if (i == 0 || results[i] == defaultResult) box.AcceptButton = button;
+                        if (results[i] == DialogResult.Cancel || results[i] == DialogResult.No || results.Length == 1) box.CancelButton = button;
+                    }
+                    box.ClientSize = new Size(width, top + 35);
+                    box.ActiveControl = (Control)box.AcceptButton;
+                    return box.ShowDialog();
+                }
+            }
+
+            static string ButtonText(DialogResult result)
+            {
+                switch (result)
+                {
+                    case DialogResult.Yes: return "예";
+                    case DialogResult.No: return "아니오";
+                    case DialogResult.Cancel: return "취소";
+                    case DialogResult.Abort: return "중단";
+                    case DialogResult.Retry: return "다시 시도";
+                    case DialogResult.Ignore: return "무시";
+                    default: return "확인";
+                }
             }
 
             public static void SetStatusBarMessage(string text)
@@ -126,11 +170,6 @@ namespace Selneza.Asp.Windows.Base
             }
 
             static string Caption => CurrentPage.PageCode;
-
-            static MessageBoxIcon ToIcon(Msg.IconType icon)
-            {
-                return icon == Msg.IconType.Question ? MessageBoxIcon.Question : MessageBoxIcon.Information;
-            }
         }
 
         /// <summary>The frame's settings (its App.config appSettings) and formats.</summary>
