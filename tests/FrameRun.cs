@@ -18,7 +18,7 @@ namespace SelnezaTests
     {
         readonly Queue<Action<Form>> _answers = new Queue<Action<Form>>();
         readonly List<string> _unexpected = new List<string>();
-        Form _answering;
+        readonly HashSet<Form> _answered = new HashSet<Form>();
 
         public FrameForm Frame { get; private set; }
         public SYZ9000 Page { get { return (SYZ9000)Frame.Page; } }
@@ -61,15 +61,17 @@ namespace SelnezaTests
 
         void AnswerModal()
         {
-            Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f != _answering);
-            if (modal == null || _answering != null) return;
-            _answering = modal;
-            try
+            Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !_answered.Contains(f));
+            if (modal == null) return;
+            _answered.Add(modal);
+            // Answered outside the timer's tick: an answer may open another modal window.
+            Action<Form> answer = _answers.Count > 0 ? _answers.Dequeue()
+                : f => { _unexpected.Add(f.Name + ": " + AllText(f)); f.DialogResult = DialogResult.Cancel; f.Close(); };
+            modal.BeginInvoke((Action)(() =>
             {
-                if (_answers.Count > 0) _answers.Dequeue()(modal);
-                else { _unexpected.Add(modal.Name + ": " + AllText(modal)); modal.DialogResult = DialogResult.Cancel; modal.Close(); }
-            }
-            finally { _answering = null; }
+                try { answer(modal); }
+                catch (Exception ex) { _unexpected.Add("answering " + modal.Name + " failed: " + ex.Message); modal.Close(); }
+            }));
         }
 
         /// <summary>A control of the frame (or of form) found by name.</summary>
