@@ -2,16 +2,7 @@
 # Starts the frame with the page: ./start.sh [PAGE_CODE] [MODULE]  (defaults SYZ9000 S)
 set -euo pipefail
 cd "$(dirname "$0")"
-need=()
-command -v mono >/dev/null || need+=(mono-complete)
-command -v xvfb-run >/dev/null || need+=(xvfb)
-command -v xauth >/dev/null || need+=(xauth)
-command -v mariadbd >/dev/null || [ -x /usr/sbin/mariadbd ] || need+=(mariadb-server)
-[ -d /usr/share/fonts/truetype/nanum ] || need+=(fonts-nanum)
-if [ ${#need[@]} -gt 0 ]; then
-  apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
-fi
+bash deps.sh
 exe=stubs/Frame/bin/Debug/net48/SelnezaFrame.exe
 if [ ! -f "$exe" ] || [ -n "$(find 001_* 002_* stubs -name '*.cs' -newer "$exe" -not -path '*/obj/*' | head -1)" ]; then
   dotnet build Selneza.sln -nologo -v q

@@ -2,16 +2,7 @@
 # Builds the project and runs its xunit tests under Xvfb against a fresh MariaDB database.
 set -euo pipefail
 cd "$(dirname "$0")"
-need=()
-command -v mono >/dev/null || need+=(mono-complete)
-command -v xvfb-run >/dev/null || need+=(xvfb)
-command -v xauth >/dev/null || need+=(xauth)
-command -v mariadbd >/dev/null || [ -x /usr/sbin/mariadbd ] || need+=(mariadb-server)
-[ -d /usr/share/fonts/truetype/nanum ] || need+=(fonts-nanum)
-if [ ${#need[@]} -gt 0 ]; then
-  apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
-fi
+bash deps.sh
 bash stubs/db.sh
 dotnet build Selneza.sln -nologo -v q
 export MONO_IOMAP=all
