@@ -143,7 +143,7 @@ namespace Selneza.Asp.Windows.BpControls
     /// <summary>Label and text box.</summary>
     public class L_Text : L_Base
     {
-        readonly TextBoxExt _box = new TextBoxExt();
+        readonly TextBoxExt _box = new CodeBox();
 
         public L_Text()
         {
@@ -173,6 +173,13 @@ namespace Selneza.Asp.Windows.BpControls
             get { return _box.Text; }
             set { SetBoundQuietly(() => _box.Text = ToText(value)); }
         }
+    }
+
+    /// <summary>Text box of L_Text: null is set as "", so (as on .NET) setting null on an empty box changes
+    /// nothing; Mono's TextBox raises TextChanged for it.</summary>
+    class CodeBox : TextBoxExt
+    {
+        public override string Text { get { return base.Text; } set { base.Text = value ?? ""; } }
     }
 
     /// <summary>Code box with a help button: the button runs Help, Enter with a typed code runs Search.</summary>
@@ -239,7 +246,7 @@ namespace Selneza.Asp.Windows.BpControls
     /// <summary>Code box, help button and name box (CControl).</summary>
     public class L_Text_Button_Text : L_Text_Button
     {
-        readonly TextBoxExt _name = new TextBoxExt();
+        readonly TextBoxExt _name = new CodeBox();
 
         public L_Text_Button_Text()
         {
