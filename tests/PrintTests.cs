@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Selneza.Asp.Windows.BpControls;
 using Selneza.Asp.Windows.OneControls.FlexGrids;
@@ -33,7 +33,7 @@ namespace SelnezaTests
             return All<T>(run.Find<OneGrid>("oneCondition")).First(c => c.LabelText == label);
         }
 
-        static System.Collections.Generic.IEnumerable<T> All<T>(Control root) where T : Control
+        static IEnumerable<T> All<T>(Control root) where T : Control
         {
             foreach (Control c in root.Controls)
             {
@@ -45,10 +45,11 @@ namespace SelnezaTests
         /// <summary>Clicks a print step and returns the preview text (closing the preview).</summary>
         static string Print(FrameRun run, Action click)
         {
-            string text = null;
-            run.Expect(f => { Assert.Equal("PrintPreview", f.Name); text = FrameRun.In<TextBox>(f, "txtPreview").Text; FrameRun.Click(f, "btnClose"); });
+            string name = null, text = null;
+            run.Expect(f => { name = f.Name; text = FrameRun.In<TextBox>(f, "txtPreview").Text; FrameRun.Click(f, "btnClose"); });
             click();
             Assert.Equal(0, run.Pending);
+            Assert.Equal("PrintPreview", name);
             return text;
         }
 
@@ -169,7 +170,7 @@ namespace SelnezaTests
         }
 
         /// <summary>The printed rows as name -> value per column.</summary>
-        static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> Table(string text)
+        static List<Dictionary<string, string>> Table(string text)
         {
             string[] cols = Line(text, "COLUMNS").Split('\t');
             return Rows(text).Select(r => r.Split('\t')).Select(v => Enumerable.Range(1, cols.Length - 1).ToDictionary(i => cols[i], i => v[i])).ToList();
