@@ -68,6 +68,23 @@ namespace Selneza.Asp.Windows.Forms
             base.OnLoad(e);
             StartInitControl();
             StartInitData();
+            // Showing the window focuses its first control: keep the focus the page set on load.
+            Control focused = FocusedIn(this);
+            Form form = FindForm();
+            if (focused == null || form == null) return;
+            EventHandler shown = null;
+            shown = (s, a) => { form.Shown -= shown; form.BeginInvoke((Action)(() => { if (!focused.IsDisposed) focused.Focus(); })); };
+            form.Shown += shown;
+        }
+
+        static Control FocusedIn(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                Control found = c.Focused && c.Controls.Count == 0 ? c : FocusedIn(c);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         /// <summary>Lays out the page's controls (first on load).</summary>
