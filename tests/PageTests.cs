@@ -2,12 +2,14 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Selneza.Asp.Windows.BpControls;
 using Selneza.Asp.Windows.Charts.ChartFX2;
 using Selneza.Asp.Windows.OneControls.FlexGrids;
 using Selneza.Asp.Windows.OneControls.OneGrids;
 using Selneza.Asp.Windows.Base;
+using Selneza.Asp.Windows.Forms;
 using Xunit;
 
 namespace SelnezaTests
@@ -52,11 +54,16 @@ namespace SelnezaTests
 
         static bool ToolEnabled(FrameRun run, string name) { return run.Find<ToolStrip>("toolBar").Items[name].Enabled; }
 
-        static void Keys(Control focus, string keys)
+        /// <summary>A key pressed in focus, along the window's key path: the page's command keys
+        /// (PageBase.ProcessCmdKey -> OnUIKeyDown), then the control's dialog keys. Mono's SendKeys
+        /// needs a window manager's active window, which Xvfb lacks, so the path is called here.</summary>
+        static void Key(FrameRun run, Control focus, Keys key)
         {
             focus.Focus();
             Application.DoEvents();
-            SendKeys.SendWait(keys);
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            if (!(bool)typeof(PageBase).GetMethod("RaiseUIKeyDown", flags).Invoke(run.Page, new object[] { key }))
+                typeof(Control).GetMethod("ProcessDialogKey", flags).Invoke(focus, new object[] { key });
             Application.DoEvents();
         }
 
@@ -259,7 +266,7 @@ namespace SelnezaTests
                 FlexGrid d = Grid(run, "_flexD");
                 run.Toolbar("buttonEXEC_PROCEDURE");
                 Assert.Equal(5, d[d.Rows.Fixed, "QTY"]);
-                Keys(Cond<L_Text>(run, "이름").AControl, "{F11}");
+                Key(run, Cond<L_Text>(run, "이름").AControl, Keys.F11);
                 Assert.Equal(7, FrameRun.Sql("SELECT QTY FROM SYZ9B_T WHERE NM = '이영'").Rows[0][0]);
                 Assert.Equal(7, d[d.Rows.Fixed, "QTY"]);
             });
@@ -276,20 +283,23 @@ namespace SelnezaTests
                 FlexGrid h = Grid(run, "_flexH"), d = Grid(run, "_flexD");
                 OneGrid one = run.Find<OneGrid>("oneCondition");
                 Pick(run, 0);
-                Keys(Cond<L_CurrencyText>(run, "최소").AControl, "+{TAB}");   // the last condition: searches
+                Key(run, Cond<L_CurrencyText>(run, "최소").AControl, Keys.Shift | Keys.Tab);   // the last condition: searches
                 Assert.Equal(3, h.RowCount);
-                Keys(h, "{TAB}");
+                Key(run, h, Keys.Tab);
                 Assert.True(d.ContainsFocus, "Tab: header -> detail");
-                Keys(d, "+{TAB}");
+                Key(run, d, Keys.Shift | Keys.Tab);
                 Assert.True(h.ContainsFocus, "Shift+Tab: detail -> header");
 
                 run.Toolbar("btnClose");
                 Assert.True(one.ContainsFocus, "Close from the results goes to the conditions");
                 run.Toolbar("btnClose");
                 Assert.True(Grid(run, "_flexMain").ContainsFocus, "then to the list");
-                Assert.True(run.Frame.Visible);
+                bool closing = false;
+                FormClosingEventHandler keep = (s, e) => { closing = true; e.Cancel = true; };   // the run closes the frame itself
+                run.Frame.FormClosing += keep;
                 run.Toolbar("btnClose");
-                Assert.False(run.Frame.Visible);
+                run.Frame.FormClosing -= keep;
+                Assert.True(closing, "then the page closes");
             });
         }
 
