@@ -82,6 +82,13 @@ namespace SelnezaTests
             return (T)found;
         }
 
+        /// <summary>The page's condition control with that label.</summary>
+        public T Condition<T>(string label) where T : Selneza.Asp.Windows.BpControls.L_Base
+        {
+            return Find<Selneza.Asp.Windows.OneControls.OneGrids.OneGrid>("oneCondition").ItemCollection.SelectMany(i => i.Controls.Cast<Control>())
+                .OfType<T>().Single(c => c.LabelText == label);
+        }
+
         public static T In<T>(Control root, string name) where T : Control
         {
             Control found = root.Controls.Find(name, true).FirstOrDefault();

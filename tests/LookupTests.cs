@@ -24,8 +24,8 @@ namespace SelnezaTests
             FrameRun.Sql("INSERT INTO VL_LOTNB VALUES ('1000', @p0, 'SYZ9E01-LOT')", thisYear);
             Open(PageLookups, run =>
             {
-                L_Text_Button lot = Cond<L_Text_Button>(run, "LOT");
-                Cond<L_Mask>(run, "년도").AControl.Text = "2024";
+                L_Text_Button lot = run.Condition<L_Text_Button>("LOT");
+                run.Condition<L_Mask>("년도").AControl.Text = "2024";
                 string[] rows = null;
                 run.Expect(f => rows = Pick(f, 1));
                 Help(lot);
@@ -37,7 +37,7 @@ namespace SelnezaTests
                 Enter(lot, "LOT2025-001");   // a lot of another year is not found: cleared
                 Assert.Equal("", lot.AControl.Text);
 
-                Cond<L_Mask>(run, "년도").AControl.Text = "";   // no year: this year's lots
+                run.Condition<L_Mask>("년도").AControl.Text = "";   // no year: this year's lots
                 run.Expect(f => rows = Pick(f, -1));
                 Help(lot);
                 Assert.Contains("SYZ9E01-LOT", rows);
@@ -50,8 +50,8 @@ namespace SelnezaTests
         {
             Open(PageLookups, run =>
             {
-                L_Text_Button so = Cond<L_Text_Button>(run, "수주");
-                Enter(Cond<L_Text_Button_Text>(run, "거래처"), "T001");
+                L_Text_Button so = run.Condition<L_Text_Button>("수주");
+                Enter(run.Condition<L_Text_Button_Text>("거래처"), "T001");
                 string[] rows = null;
                 run.Expect(f => rows = Pick(f, 1));
                 Help(so);
@@ -77,7 +77,7 @@ namespace SelnezaTests
         {
             Open(PageLookups, run =>
             {
-                L_Text_Button_Text item = Cond<L_Text_Button_Text>(run, "품번");
+                L_Text_Button_Text item = run.Condition<L_Text_Button_Text>("품번");
                 string[] rows = null;
                 run.Expect(f => rows = Pick(f, 2));
                 Help(item);
@@ -99,8 +99,8 @@ namespace SelnezaTests
         {
             Open(PageLookups, run =>
             {
-                L_Text_Button_Text citem = Cond<L_Text_Button_Text>(run, "고객품목");
-                Enter(Cond<L_Text_Button_Text>(run, "거래처"), "T001");
+                L_Text_Button_Text citem = run.Condition<L_Text_Button_Text>("고객품목");
+                Enter(run.Condition<L_Text_Button_Text>("거래처"), "T001");
                 string[] rows = null;
                 run.Expect(f => rows = Pick(f, 1));
                 Help(citem);
@@ -119,7 +119,7 @@ namespace SelnezaTests
         {
             Open(PageLookups, run =>
             {
-                L_Text_Button_Text exch = Cond<L_Text_Button_Text>(run, "환종");
+                L_Text_Button_Text exch = run.Condition<L_Text_Button_Text>("환종");
                 string[] rows = null, columns = null;
                 run.Expect(f =>
                 {
@@ -143,7 +143,7 @@ namespace SelnezaTests
         {
             Open(PageLookups, run =>
             {
-                L_Text_Button_Text chasu = Cond<L_Text_Button_Text>(run, "차수");
+                L_Text_Button_Text chasu = run.Condition<L_Text_Button_Text>("차수");
                 string button = null, typed = null;
                 run.ExpectMessage(DialogResult.OK, t => button = t);
                 Help(chasu);
@@ -169,16 +169,16 @@ namespace SelnezaTests
                 {
                     string[] rows = null;
                     run.Expect(f => rows = Pick(f, -1));
-                    Help(Cond<L_Text_Button_Text>(run, label));
+                    Help(run.Condition<L_Text_Button_Text>(label));
                     return rows;
                 };
                 Assert.Equal(new[] { "1000|본사", "2000|공장" }, list("사업장"));
-                Assert.Equal(new[] { "1000", "본사" }, Shown(Cond<L_Text_Button_Text>(run, "사업장")));   // the user's biz area
+                Assert.Equal(new[] { "1000", "본사" }, Shown(run.Condition<L_Text_Button_Text>("사업장")));   // the user's biz area
 
-                Enter(Cond<L_Text_Button_Text>(run, "거래처"), "T001");
-                Enter(Cond<L_Text_Button_Text>(run, "창고"), "W001");
-                Enter(Cond<L_Text_Button_Text>(run, "외주공정"), "O001");
-                Assert.Equal(new[] { "T001", "(주)가나상사" }, Shown(Cond<L_Text_Button_Text>(run, "거래처")));
+                Enter(run.Condition<L_Text_Button_Text>("거래처"), "T001");
+                Enter(run.Condition<L_Text_Button_Text>("창고"), "W001");
+                Enter(run.Condition<L_Text_Button_Text>("외주공정"), "O001");
+                Assert.Equal(new[] { "T001", "(주)가나상사" }, Shown(run.Condition<L_Text_Button_Text>("거래처")));
                 Assert.Equal(new[] { "S0001|가나 본점", "S0002|가나 지점" }, list("납품처"));
                 Assert.Equal(new[] { "L001|자재A구역", "L002|자재B구역" }, list("장소"));
                 Assert.Equal(new[] { "L001|자재A구역", "L002|자재B구역" }, list("장소TR"));   // only the nearest: BASELOC_CD_0
@@ -190,10 +190,10 @@ namespace SelnezaTests
                 Assert.Equal(new[] { "MG001|관리항목값1" }, list("관리"));
                 Assert.Equal(new[] { "01|지역구분", "02|거래처등급" }, list("관리항목"));
 
-                Enter(Cond<L_Text_Button_Text>(run, "납품처"), "S0003");             // T002's delivery place under T001
-                Assert.Equal(new[] { "", "" }, Shown(Cond<L_Text_Button_Text>(run, "납품처")));
-                Enter(Cond<L_Text_Button_Text>(run, "외주처"), "T002");
-                Assert.Equal(new[] { "T002", "다라물산" }, Shown(Cond<L_Text_Button_Text>(run, "외주처")));
+                Enter(run.Condition<L_Text_Button_Text>("납품처"), "S0003");             // T002's delivery place under T001
+                Assert.Equal(new[] { "", "" }, Shown(run.Condition<L_Text_Button_Text>("납품처")));
+                Enter(run.Condition<L_Text_Button_Text>("외주처"), "T002");
+                Assert.Equal(new[] { "T002", "다라물산" }, Shown(run.Condition<L_Text_Button_Text>("외주처")));
             });
         }
 
@@ -204,23 +204,23 @@ namespace SelnezaTests
                 + "[04]:@T고객품목@H(CITEM_CD);\r\n[05]:@T품번@H(ITEM_CD);\r\n[06]:@T창고@H(BASELOC_CD_0);\r\n[07]:@T장소@H(LOC_CD_0);\r\n";
             Open(settings, run =>
             {
-                Enter(Cond<L_Text_Button_Text>(run, "납품처앞"), "S0003");
-                Enter(Cond<L_Text_Button_Text>(run, "거래처"), "T001");
-                Enter(Cond<L_Text_Button_Text>(run, "납품처"), "S0001");
-                Enter(Cond<L_Text_Button_Text>(run, "고객품목"), "C-A100");
-                Enter(Cond<L_Text_Button_Text>(run, "품번"), "A100");
-                Enter(Cond<L_Text_Button_Text>(run, "창고"), "W001");
-                Enter(Cond<L_Text_Button_Text>(run, "장소"), "L001");
+                Enter(run.Condition<L_Text_Button_Text>("납품처앞"), "S0003");
+                Enter(run.Condition<L_Text_Button_Text>("거래처"), "T001");
+                Enter(run.Condition<L_Text_Button_Text>("납품처"), "S0001");
+                Enter(run.Condition<L_Text_Button_Text>("고객품목"), "C-A100");
+                Enter(run.Condition<L_Text_Button_Text>("품번"), "A100");
+                Enter(run.Condition<L_Text_Button_Text>("창고"), "W001");
+                Enter(run.Condition<L_Text_Button_Text>("장소"), "L001");
 
-                L_Text_Button_Text partner = Cond<L_Text_Button_Text>(run, "거래처");
+                L_Text_Button_Text partner = run.Condition<L_Text_Button_Text>("거래처");
                 partner.AControl.Focus();
                 partner.AControl.Text = "T00";   // the user edits the partner code
                 Application.DoEvents();
-                Assert.Equal(new[] { "", "" }, Shown(Cond<L_Text_Button_Text>(run, "납품처")));
-                Assert.Equal(new[] { "", "" }, Shown(Cond<L_Text_Button_Text>(run, "고객품목")));
-                Assert.Equal(new[] { "S0003", "다라 창고" }, Shown(Cond<L_Text_Button_Text>(run, "납품처앞")));   // earlier: kept
-                Assert.Equal(new[] { "A100", "볼트" }, Shown(Cond<L_Text_Button_Text>(run, "품번")));
-                Assert.Equal(new[] { "L001", "자재A구역" }, Shown(Cond<L_Text_Button_Text>(run, "장소")));
+                Assert.Equal(new[] { "", "" }, Shown(run.Condition<L_Text_Button_Text>("납품처")));
+                Assert.Equal(new[] { "", "" }, Shown(run.Condition<L_Text_Button_Text>("고객품목")));
+                Assert.Equal(new[] { "S0003", "다라 창고" }, Shown(run.Condition<L_Text_Button_Text>("납품처앞")));   // earlier: kept
+                Assert.Equal(new[] { "A100", "볼트" }, Shown(run.Condition<L_Text_Button_Text>("품번")));
+                Assert.Equal(new[] { "L001", "자재A구역" }, Shown(run.Condition<L_Text_Button_Text>("장소")));
             });
         }
 
@@ -236,12 +236,6 @@ namespace SelnezaTests
                 Application.DoEvents();
                 body(run);
             });
-        }
-
-        static T Cond<T>(FrameRun run, string label) where T : L_Base
-        {
-            return run.Find<OneGrid>("oneCondition").ItemCollection.SelectMany(i => i.Controls.Cast<Control>())
-                .OfType<T>().Single(c => c.LabelText == label);
         }
 
         /// <summary>Clicks the condition's help button.</summary>

@@ -44,14 +44,6 @@ namespace SelnezaTests
         }
 
         /// <summary>The condition control with the given title.</summary>
-        static T Cond<T>(FrameRun run, string title) where T : L_Base
-        {
-            foreach (OneGridItem item in run.Find<OneGrid>("oneCondition").ItemCollection)
-                foreach (Control c in item.Controls)
-                    if (c is T && ((L_Base)c).LabelText == title) return (T)c;
-            throw new Exception("no condition " + title);
-        }
-
         static bool ToolEnabled(FrameRun run, string name) { return run.Find<ToolStrip>("toolBar").Items[name].Enabled; }
 
         /// <summary>A key pressed in focus, along the window's key path: the page's command keys
@@ -81,24 +73,24 @@ namespace SelnezaTests
             {
                 Pick(run, 0);
                 Assert.Equal(5, run.Find<OneGrid>("oneCondition").ItemCollection.Count);   // 14 fields, three to a row
-                Cond<L_Text>(run, "이름");
-                Cond<L_CurrencyText>(run, "수량");
+                run.Condition<L_Text>("이름");
+                run.Condition<L_CurrencyText>("수량");
                 DateTime today = DateTime.Today;
-                Assert.Equal(today.ToString("yyyyMM01"), Cond<L_Date>(run, "시작").AControl.Text);
-                Assert.Equal(today.ToString("yyyyMMdd"), Cond<L_Date>(run, "오늘").AControl.Text);
-                Assert.Equal(new DateTime(today.Year, today.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyyMMdd"), Cond<L_Date>(run, "끝").AControl.Text);
-                Assert.Equal(today.ToString("yyyy"), Cond<L_Mask>(run, "해당년도").AControl.Text);
-                Assert.Equal(today.ToString("MM"), Cond<L_Mask>(run, "해당월").AControl.Text);
-                L_Combo vat = Cond<L_Combo>(run, "과세구분");
+                Assert.Equal(today.ToString("yyyyMM01"), run.Condition<L_Date>("시작").AControl.Text);
+                Assert.Equal(today.ToString("yyyyMMdd"), run.Condition<L_Date>("오늘").AControl.Text);
+                Assert.Equal(new DateTime(today.Year, today.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyyMMdd"), run.Condition<L_Date>("끝").AControl.Text);
+                Assert.Equal(today.ToString("yyyy"), run.Condition<L_Mask>("해당년도").AControl.Text);
+                Assert.Equal(today.ToString("MM"), run.Condition<L_Mask>("해당월").AControl.Text);
+                L_Combo vat = run.Condition<L_Combo>("과세구분");
                 Assert.Equal(3, vat.AControl.Items.Count);   // "all" + SYS_CODE VAT_FG
                 vat.SelectedValue = "2";
                 Assert.Equal("면세", vat.AControl.Text);
-                L_Text_Button_Text div = Cond<L_Text_Button_Text>(run, "사업장"), dept = Cond<L_Text_Button_Text>(run, "부서"), emp = Cond<L_Text_Button_Text>(run, "사원");
+                L_Text_Button_Text div = run.Condition<L_Text_Button_Text>("사업장"), dept = run.Condition<L_Text_Button_Text>("부서"), emp = run.Condition<L_Text_Button_Text>("사원");
                 Assert.Equal("1000 본사 D100 관리부 USER01 홍길동", string.Join(" ", div.AControl.Text, div.CControl.Text, dept.AControl.Text, dept.CControl.Text, emp.AControl.Text, emp.CControl.Text));
                 Assert.True(div.Enabled && dept.Enabled && emp.Enabled);   // grant 1
-                Cond<L_Text_Button_Text>(run, "지역구분");
-                Cond<L_Text_Button_Text>(run, "부가세신고구분");
-                Cond<L_Text_Button_Text>(run, "????");
+                run.Condition<L_Text_Button_Text>("지역구분");
+                run.Condition<L_Text_Button_Text>("부가세신고구분");
+                run.Condition<L_Text_Button_Text>("????");
                 Assert.Equal("월별 현황", IGlobal.IMFrame.StatusText);
                 FlexGrid d = Grid(run, "_flexD");
                 Assert.True(d.Visible);
@@ -112,9 +104,9 @@ namespace SelnezaTests
 
                 IGlobal.CurrentPage.Grant = "3";   // biz area and department locked, employee free
                 Pick(run, 0);
-                Assert.False(Cond<L_Text_Button_Text>(run, "사업장").Enabled);
-                Assert.False(Cond<L_Text_Button_Text>(run, "부서").Enabled);
-                Assert.True(Cond<L_Text_Button_Text>(run, "사원").Enabled);
+                Assert.False(run.Condition<L_Text_Button_Text>("사업장").Enabled);
+                Assert.False(run.Condition<L_Text_Button_Text>("부서").Enabled);
+                Assert.True(run.Condition<L_Text_Button_Text>("사원").Enabled);
             });
         }
 
@@ -131,8 +123,8 @@ namespace SelnezaTests
             FrameRun.Run("SYZ9B03", "S", run =>
             {
                 Pick(run, 0);
-                Cond<L_Text>(run, "제외").AControl.Text = "x'y";
-                Cond<L_CurrencyText>(run, "최소").AControl.Text = "0";
+                run.Condition<L_Text>("제외").AControl.Text = "x'y";
+                run.Condition<L_CurrencyText>("최소").AControl.Text = "0";
                 run.Toolbar("btnSearch");
                 FlexGrid d = Grid(run, "_flexD");
                 Assert.Equal(3, d.RowCount);
@@ -261,12 +253,12 @@ namespace SelnezaTests
             FrameRun.Run("SYZ9B08", "S", run =>
             {
                 Pick(run, 0);
-                Cond<L_Text>(run, "이름").AControl.Text = "이영";
-                Cond<L_CurrencyText>(run, "더함").AControl.Text = "2";
+                run.Condition<L_Text>("이름").AControl.Text = "이영";
+                run.Condition<L_CurrencyText>("더함").AControl.Text = "2";
                 FlexGrid d = Grid(run, "_flexD");
                 run.Toolbar("buttonEXEC_PROCEDURE");
                 Assert.Equal(5, d[d.Rows.Fixed, "QTY"]);
-                Key(run, Cond<L_Text>(run, "이름").AControl, Keys.F11);
+                Key(run, run.Condition<L_Text>("이름").AControl, Keys.F11);
                 Assert.Equal(7, FrameRun.Sql("SELECT QTY FROM SYZ9B_T WHERE NM = '이영'").Rows[0][0]);
                 Assert.Equal(7, d[d.Rows.Fixed, "QTY"]);
             });
@@ -283,7 +275,7 @@ namespace SelnezaTests
                 FlexGrid h = Grid(run, "_flexH"), d = Grid(run, "_flexD");
                 OneGrid one = run.Find<OneGrid>("oneCondition");
                 Pick(run, 0);
-                Key(run, Cond<L_CurrencyText>(run, "최소").AControl, Keys.Shift | Keys.Tab);   // the last condition: searches
+                Key(run, run.Condition<L_CurrencyText>("최소").AControl, Keys.Shift | Keys.Tab);   // the last condition: searches
                 Assert.Equal(3, h.RowCount);
                 Key(run, h, Keys.Tab);
                 Assert.True(d.ContainsFocus, "Tab: header -> detail");
@@ -345,8 +337,8 @@ namespace SelnezaTests
                 Pick(run, 0);
                 Assert.Equal(0, Grid(run, "_flexD").RowCount);   // WHERE -> WHERE 1 = 0 AND
                 Assert.Equal("NM", Grid(run, "_flexD").Cols[2].Name);
-                Cond<L_Text>(run, "글").AControl.Text = "a'b";
-                Cond<L_CurrencyText>(run, "수").AControl.Text = "12.5";
+                run.Condition<L_Text>("글").AControl.Text = "a'b";
+                run.Condition<L_CurrencyText>("수").AControl.Text = "12.5";
                 run.Toolbar("btnSearch");
                 Assert.Equal(7, Grid(run, "_flexD").RowCount);
                 DataTable log = FrameRun.Sql("SELECT T, BARE, NUM, CO, FD, GI FROM SYZ9B_LOG ORDER BY N");

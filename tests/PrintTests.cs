@@ -28,20 +28,6 @@ namespace SelnezaTests
             run.Toolbar("btnSearch");
         }
 
-        static T Cond<T>(FrameRun run, string label) where T : L_Base
-        {
-            return All<T>(run.Find<OneGrid>("oneCondition")).First(c => c.LabelText == label);
-        }
-
-        static IEnumerable<T> All<T>(Control root) where T : Control
-        {
-            foreach (Control c in root.Controls)
-            {
-                if (c is T) yield return (T)c;
-                foreach (T d in All<T>(c)) yield return d;
-            }
-        }
-
         /// <summary>Clicks a print step and returns the preview text (closing the preview).</summary>
         static string Print(FrameRun run, Action click)
         {
@@ -74,8 +60,8 @@ namespace SelnezaTests
             FrameRun.Run("PRT9D01", "S", run =>
             {
                 PickAndSearch(run);
-                Cond<L_Text>(run, "거래처").AControl.Text = "ABC";
-                Cond<L_Text_Button>(run, "LOT번호").AControl.Text = "LOT2024-001";
+                run.Condition<L_Text>("거래처").AControl.Text = "ABC";
+                run.Condition<L_Text_Button>("LOT번호").AControl.Text = "LOT2024-001";
                 FlexGrid grid = run.Find<FlexGrid>("_flexD");
                 grid[grid.Rows.Fixed, "S"] = true;
                 grid[grid.Rows.Fixed + 2, "S"] = true;
@@ -116,7 +102,7 @@ namespace SelnezaTests
             FrameRun.Run("PRT9D02", "S", run =>
             {
                 PickAndSearch(run);
-                Cond<L_Text>(run, "거래처").AControl.Text = "XYZ";
+                run.Condition<L_Text>("거래처").AControl.Text = "XYZ";
                 FlexGrid grid = run.Find<FlexGrid>("_flexD");
                 ToolStripItem menu = grid.ContextMenuStrip.Items["menuPrint"];
                 string text = Print(run, () => menu.PerformClick());
