@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -87,6 +88,15 @@ namespace SelnezaTests
         {
             return Find<Selneza.Asp.Windows.OneControls.OneGrids.OneGrid>("oneCondition").ItemCollection.SelectMany(i => i.Controls.Cast<Control>())
                 .OfType<T>().Single(c => c.LabelText == label);
+        }
+
+        /// <summary>What the screen shows of the control once its window has painted.</summary>
+        public static Bitmap OnScreen(Control c)
+        {
+            for (int i = 0; i < 50; i++) { Application.DoEvents(); Thread.Sleep(10); }
+            Bitmap shot = new Bitmap(c.Width, c.Height);
+            using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(c.PointToScreen(Point.Empty), Point.Empty, c.Size);
+            return shot;
         }
 
         public static T In<T>(Control root, string name) where T : Control

@@ -73,7 +73,9 @@ namespace SelnezaTests
             {
                 Pick(run, 0);
                 Assert.Equal(5, run.Find<OneGrid>("oneCondition").ItemCollection.Count);   // 14 fields, three to a row
-                run.Condition<L_Text>("이름");
+                // The first pick after the page opened shows the fields it built before the new empty row.
+                TextBox name = run.Condition<L_Text>("이름").AControl;
+                Assert.Equal(name.BackColor.ToArgb(), FrameRun.OnScreen(name).GetPixel(name.Width - 3, name.Height / 2).ToArgb());
                 run.Condition<L_CurrencyText>("수량");
                 DateTime today = DateTime.Today;
                 Assert.Equal(today.ToString("yyyyMM01"), run.Condition<L_Date>("시작").AControl.Text);

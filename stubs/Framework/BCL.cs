@@ -33,6 +33,18 @@ namespace Selneza.BCL.Windows.Controls.Controls.Container
 {
     public class SplitContainerExt : SplitContainer
     {
+        /// <summary>Mono unmaps a panel sized to zero and, when the splitter comes back to the panel's
+        /// last size, skips the resize that shows it again with the controls built meanwhile; leaving
+        /// zero therefore passes through one pixel more.</summary>
+        public new int SplitterDistance
+        {
+            get { return base.SplitterDistance; }
+            set
+            {
+                if (value > 0 && base.SplitterDistance == 0) base.SplitterDistance = value + 1;
+                base.SplitterDistance = value;
+            }
+        }
     }
 }
 
