@@ -53,6 +53,17 @@ namespace Selneza.Asp.Windows.OneControls.OneGrids
         public OneGrid()
         {
             _items = new OneGridItemCollection(this);
+            AutoScaleMode = AutoScaleMode.None;
+        }
+
+        /// <summary>A dialog's scaling reaches the grid's size and items here: Mono scales a nested
+        /// container's size and children only by the factor of the container just above it, which is
+        /// none inside a split container.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, BoundsSpecified.All);
+            if (specified == BoundsSpecified.Location)
+                foreach (OneGridItem item in _items) item.Scale(factor);
         }
 
         public OneGridItemCollection ItemCollection { get { return _items; } }
