@@ -29,11 +29,10 @@ namespace SelnezaTests
                 {
                     Assert.Equal("SYZ9000_SQL_Dlg", d.Name);
                     // The buttons of the top row, scaled with the dialog, show their captions (dark pixels inside the border).
-                    foreach (Button b in FrameRun.In<Control>(d, "oneGridItem1").Controls.OfType<Button>())
-                    {
-                        System.Drawing.Bitmap shot = FrameRun.OnScreen(b);
-                        Assert.True(Enumerable.Range(4, b.Width - 8).Any(x => Enumerable.Range(4, b.Height - 8).Any(y => shot.GetPixel(x, y).GetBrightness() < 0.4)), b.Name);
-                    }
+                    Control row = FrameRun.In<Control>(d, "oneGridItem1");
+                    System.Drawing.Bitmap shot = FrameRun.OnScreen(row);
+                    foreach (Button b in row.Controls.OfType<Button>())
+                        Assert.True(Enumerable.Range(b.Left + 4, b.Width - 8).Any(x => Enumerable.Range(b.Top + 4, b.Height - 8).Any(y => shot.GetPixel(x, y).GetBrightness() < 0.4)), b.Name);
                     Assert.Equal("매출현황", Text(d, "oTitle").Text);
                     Assert.Equal("월별", Text(d, "oREMARK_DC").Text);
                     Assert.Equal(":SQL_BEGIN SELECT 1 AS A :SQL_END", FrameRun.In<TextBox>(d, "textQUERY").Text);
