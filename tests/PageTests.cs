@@ -283,6 +283,8 @@ namespace SelnezaTests
                 Assert.True(d.ContainsFocus, "Tab: header -> detail");
                 Key(run, d, Keys.Shift | Keys.Tab);
                 Assert.True(h.ContainsFocus, "Shift+Tab: detail -> header");
+                FlexGrid off = new FlexGrid { Enabled = false };   // no grid to go to: a hidden OneGrid counts as disabled
+                Assert.Null(Selneza.Asp.Pages.Sys.SYZ9000.TabMoveGridMove(new Selneza.Asp.Windows.Base.Events.UIKeyEventArgs(Keys.Tab), off, off, new OneGrid { Visible = false }));
 
                 run.Toolbar("btnClose");
                 Assert.True(one.ContainsFocus, "Close from the results goes to the conditions");

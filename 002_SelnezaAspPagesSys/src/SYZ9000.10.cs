@@ -825,7 +825,7 @@ namespace Selneza.Asp.Pages.Sys
 
                 for (var i = 0; i < gridList.Length; i++)
                 {
-                    if (gridList[i] is OneGrid) { if (!gridList[i].Enabled) disabledCount++; }
+                    if (gridList[i] is OneGrid) { if (!gridList[i].Enabled || !gridList[i].Visible) disabledCount++; }
                     else if (gridList[i] is FlexGrid)
                     {
                         var grid = (FlexGrid)gridList[i];
