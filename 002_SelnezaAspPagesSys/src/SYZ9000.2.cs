@@ -440,7 +440,7 @@ namespace Selneza.Asp.Pages.Sys {
         protected override void OnToolBarDelete() {
             try {
                 // 패스워드 체크
-                SYZ9000_PASSWORD_Dlg dlg = new SYZ9000_PASSWORD_Dlg();
+                using (SYZ9000_PASSWORD_Dlg dlg = new SYZ9000_PASSWORD_Dlg())
                 if (dlg.ShowDialog() == DialogResult.OK) {
                     if (IMFrame.ShowMsg(
                         LangUtil.GetLangString(GlobalConfig.CApplication.Language, "SYZ9000", 1002, "선택된 보고서를 삭제하시겠습니까?"),

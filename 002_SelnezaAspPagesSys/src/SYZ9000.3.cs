@@ -617,7 +617,7 @@ namespace Selneza.Asp.Pages.Sys
         {
             try
             {
-                SYZ9000_PASSWORD_Dlg dlg_p = new SYZ9000_PASSWORD_Dlg();
+                using (SYZ9000_PASSWORD_Dlg dlg_p = new SYZ9000_PASSWORD_Dlg())
                 if (dlg_p.ShowDialog() != DialogResult.OK)
                 {
                     this.splitContainer2.Refresh();

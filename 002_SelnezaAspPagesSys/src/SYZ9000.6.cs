@@ -443,7 +443,7 @@ namespace Selneza.Asp.Pages.Sys
                             return false;
                         }
                     }
-                    else if (grpName.Length == 2)
+                    else if (grpName.Length == 2 && int.TryParse(grpName, out _))
                     {
                         //조건 컨트롤 정보 셋팅
                         int pos1 = strQUERY.IndexOf(";", nextPos + 2);

@@ -22,6 +22,7 @@ namespace Selneza.Asp.Pages.Sys {
 			// the last one wins.
 			while ( (iStart = str.IndexOf("@",iStart)) >= 0 ) {
 				iStart ++;
+				if ( iStart >= str.Length ) break;
 				iLastAT = str.IndexOf("@",iStart);
 				if ( iLastAT < 0 ) iLastAT = str.Length;
 				// sCaption still holds the marker letter. For "@TName", sCaption is "TName".

@@ -278,7 +278,7 @@ namespace Selneza.Asp.Pages.Sys
             string[] tmp = new string[iIndex];
             for (int i = 0; i < iIndex; i++)
             {
-                // A new Graphics is created on every pass and never disposed.
+                // A new Graphics is created on every pass and disposed once the width is measured.
                 Graphics g = this.CreateGraphics();
                 int iWidth = 0;
                 
@@ -317,6 +317,7 @@ namespace Selneza.Asp.Pages.Sys
                     iWidth = size1.Width;
                     
                 }
+                g.Dispose();
                 
                 if (bIsExistsData)
                 {
@@ -497,6 +498,7 @@ namespace Selneza.Asp.Pages.Sys
                         iWidth = size1.Width;
 
                     }
+                    g.Dispose();
 
                     if (bIsExistsData)
                     {
