@@ -4,7 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 bash deps.sh
 exe=stubs/Frame/bin/Debug/net48/SelnezaFrame.exe
-if [ ! -f "$exe" ] || [ -n "$(find 001_* 002_* stubs -name '*.cs' -newer "$exe" -not -path '*/obj/*' | head -1)" ]; then
+if [ ! -f "$exe" ] || [ -n "$(find Selneza.Asp.* stubs -name '*.cs' -newer "$exe" -not -path '*/obj/*' | head -1)" ]; then
   dotnet build Selneza.sln -nologo -v q
 fi
 bash stubs/db.sh --keep

@@ -20,7 +20,7 @@ GRANT ALL PRIVILEGES ON selneza.* TO 'selneza'@'localhost';
 GRANT ALL PRIVILEGES ON selneza.* TO 'selneza'@'127.0.0.1';
 SQL
 shopt -s nullglob
-for f in stubs/sql/*.sql 001_SelnezaAspBLSys/sql/SYZ9000.sql; do
+for f in stubs/sql/*.sql Selneza.Asp.BL.Sys/sql/SYZ9000.sql; do
     mariadb -uroot --default-character-set=utf8mb4 selneza < "$f" || { echo "db.sh: $f failed" >&2; exit 1; }
 done
 echo "selneza database loaded"
