@@ -348,7 +348,7 @@ namespace Selneza.Asp.Pages.Sys
                     {
                         if (IsGROUPField(i))
                         {
-                            gr_columns[j++] = m_dtData.Columns[i].ColumnName.ToString();
+                            gr_columns[j++] = m_dtData.Columns[i].ColumnName;
                         }
                     }
                     DataTable dtGR = dvGR.ToTable(true, gr_columns);

@@ -887,7 +887,7 @@ namespace Selneza.Asp.Pages.Sys
             //2007-01-12 조회 Head 생성
             SelectHeader(false);
 
-            ((Control)splitContainer2).Refresh();
+            splitContainer2.Refresh();
             // Focus moves to the first enabled condition, skipping fields locked by the user's
             // grant level.
             this.oneCondition.SetFocusEnabledFirstControl();

@@ -55,8 +55,8 @@ namespace Selneza.Asp.Pages.Sys
             {
                 if (GetIndexOfArray(m_Condition_Item[i].RelationParent, m_Condition_Item[iCondLast_Index].ItemType, 0, false) >= 0)
                 {
-                    ((TextBox)((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl).Text = null;
-                    ((TextBox)((L_Text_Button_Text)m_oCondition[i]).CControl).Text = null;
+                    ((L_Text_Button_Text)m_oCondition[i]).AControl.Text = null;
+                    ((L_Text_Button_Text)m_oCondition[i]).CControl.Text = null;
                 }
             }
         }
@@ -208,8 +208,8 @@ namespace Selneza.Asp.Pages.Sys
                     // below is not reached.
                     if (e.Source == CodeHelpEnum.Search)
                     {
-                        DataRow oRowBase = dlgHelp.CodeSearch(((TextBox)((L_Text)ctrl).AControl).Text.ToString());
-                        ((TextBox)((L_Text)ctrl).AControl).Text = (null == oRowBase ? null : oRowBase["LOT_NB"].ToString());
+                        DataRow oRowBase = dlgHelp.CodeSearch(ctrl.AControl.Text);
+                        ctrl.AControl.Text = (null == oRowBase ? null : oRowBase["LOT_NB"].ToString());
                         return;
                     }
 
@@ -217,7 +217,7 @@ namespace Selneza.Asp.Pages.Sys
                     // cleared.
                     if (e.Source == CodeHelpEnum.Help && dlgHelp.ShowDialog() == DialogResult.OK)
                     {
-                        ((TextBox)((L_Text)ctrl).AControl).Text = (null == dlgHelp.DataRow ? null : dlgHelp.DataRow["LOT_NB"].ToString());
+                        ctrl.AControl.Text = (null == dlgHelp.DataRow ? null : dlgHelp.DataRow["LOT_NB"].ToString());
                     }
                     break;
 				#endregion
@@ -231,7 +231,7 @@ namespace Selneza.Asp.Pages.Sys
                     {
                         if (m_Condition_Item[i].ItemType == enum_ItemType.TR_CD)
                         {
-                            TR_CD = ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text;
+                            TR_CD = ((L_Text_Button_Text)m_oCondition[i]).AControl.Text;
                             break;
                         }
                     }
@@ -256,10 +256,10 @@ namespace Selneza.Asp.Pages.Sys
                         // order number.
                         if (dlgSO_NB.SelectedDataRows.Length > 0)
                         {
-                            ((TextBox)((L_Text)ctrl).AControl).Text = dlgSO_NB.SelectedDataRows[0]["SO_NB"].ToString();
+                            ctrl.AControl.Text = dlgSO_NB.SelectedDataRows[0]["SO_NB"].ToString();
                             break;
                         }
-                        ((TextBox)((L_Text)ctrl).AControl).Text = null;
+                        ctrl.AControl.Text = null;
                     }
                     else
                     {
@@ -268,7 +268,7 @@ namespace Selneza.Asp.Pages.Sys
                         if (e.Source == CodeHelpEnum.Search)
                         {
                             IGlobal.IMFrame.ShowMsg(LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1010, "수주번호가 존재하지 않습니다."));
-                            ((TextBox)((L_Text)ctrl).AControl).Text = null;
+                            ctrl.AControl.Text = null;
                         }
                         e.Cancel = true;
                     }
@@ -323,7 +323,7 @@ namespace Selneza.Asp.Pages.Sys
                     // shows a message.
                     if (e.Source == CodeHelpEnum.Search)
                     {
-                        dlgITEM_CD = new BPM_SITEM_HELP(((TextBox)((L_Text)ctrl).AControl).Text.ToString(), null, null, null, null, null);
+                        dlgITEM_CD = new BPM_SITEM_HELP(ctrl.AControl.Text, null, null, null, null, null);
                         oResult = dlgITEM_CD.CodeSearch();
                     }
                     else if (e.Source == CodeHelpEnum.Help)
@@ -336,20 +336,20 @@ namespace Selneza.Asp.Pages.Sys
                     {
                         if (dlgITEM_CD.SelectedDataRows.Length > 0)
                         {
-                            ((TextBox)((L_Text)ctrl).AControl).Text = dlgITEM_CD.SelectedDataRows[0]["ITEM_CD"].ToString();
-                            ((TextBox)ctrl.CControl).Text = dlgITEM_CD.SelectedDataRows[0]["ITEM_NM"].ToString();
+                            ctrl.AControl.Text = dlgITEM_CD.SelectedDataRows[0]["ITEM_CD"].ToString();
+                            ctrl.CControl.Text = dlgITEM_CD.SelectedDataRows[0]["ITEM_NM"].ToString();
                             break;
                         }
-                        ((TextBox)((L_Text)ctrl).AControl).Text = null;
-                        ((TextBox)ctrl.CControl).Text = null;
+                        ctrl.AControl.Text = null;
+                        ctrl.CControl.Text = null;
                     }
                     else
                     {
                         if (e.Source == CodeHelpEnum.Search)
                         {
                             IGlobal.IMFrame.ShowMsg(LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1011, "코드가 존재하지 않습니다."));
-                            ((TextBox)((L_Text)ctrl).AControl).Text = null;
-                            ((TextBox)ctrl.CControl).Text = null;
+                            ctrl.AControl.Text = null;
+                            ctrl.CControl.Text = null;
                         }
                         e.Cancel = true;
                     }
@@ -369,7 +369,7 @@ namespace Selneza.Asp.Pages.Sys
                     {
                         if (m_Condition_Item[i].ItemType == enum_ItemType.DIV_CD)
                         {
-                            DIV_CD = ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text;
+                            DIV_CD = ((L_Text_Button_Text)m_oCondition[i]).AControl.Text;
                             break;
                         }
                     }
@@ -415,16 +415,16 @@ namespace Selneza.Asp.Pages.Sys
                     {
                         // Search fills the period number and its text from the matched row, or
                         // clears both when nothing matches.
-                        DataRow oRowBase = dlgHelp.CodeSearch(((TextBox)((L_Text)ctrl).AControl).Text.ToString());
-                        ((TextBox)((L_Text)ctrl).AControl).Text = (null == oRowBase ? null : oRowBase["CHASU"].ToString());
-                        ((TextBox)ctrl.CControl).Text = (null == oRowBase ? null : oRowBase["PERIOD"].ToString());
+                        DataRow oRowBase = dlgHelp.CodeSearch(ctrl.AControl.Text);
+                        ctrl.AControl.Text = (null == oRowBase ? null : oRowBase["CHASU"].ToString());
+                        ctrl.CControl.Text = (null == oRowBase ? null : oRowBase["PERIOD"].ToString());
                         return;
                     }
 
                     if (e.Source == CodeHelpEnum.Help && dlgHelp.ShowDialog() == DialogResult.OK && dlgHelp.DataRow != null)
                     {
-                        ((TextBox)((L_Text)ctrl).AControl).Text = dlgHelp.DataRow["CHASU"].ToString();
-                        ((TextBox)ctrl.CControl).Text = dlgHelp.DataRow["PERIOD"].ToString();
+                        ctrl.AControl.Text = dlgHelp.DataRow["CHASU"].ToString();
+                        ctrl.CControl.Text = dlgHelp.DataRow["PERIOD"].ToString();
                     }
                     break;
 				#endregion
@@ -439,7 +439,7 @@ namespace Selneza.Asp.Pages.Sys
                         {
                             if (m_Condition_Item[i].ItemType == enum_ItemType.TR_CD)
                             {
-                                TR_CD_KEY = ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text;
+                                TR_CD_KEY = ((L_Text_Button_Text)m_oCondition[i]).AControl.Text;
                                 break;
                             }
                         }
@@ -470,16 +470,16 @@ namespace Selneza.Asp.Pages.Sys
                         
                         if (e.Source == CodeHelpEnum.Search)
                         {
-                            DataRow oRowBase = dlgHelp.CodeSearch(((TextBox)((L_Text)ctrl).AControl).Text.ToString());
-                            ((TextBox)((L_Text)ctrl).AControl).Text = (null == oRowBase ? null : oRowBase["CITEM_CD"].ToString());
-                            ((TextBox)ctrl.CControl).Text = (null == oRowBase ? null : oRowBase["CITEM_NM"].ToString());
+                            DataRow oRowBase = dlgHelp.CodeSearch(ctrl.AControl.Text);
+                            ctrl.AControl.Text = (null == oRowBase ? null : oRowBase["CITEM_CD"].ToString());
+                            ctrl.CControl.Text = (null == oRowBase ? null : oRowBase["CITEM_NM"].ToString());
                             return;
                         }
 
                         if (e.Source == CodeHelpEnum.Help && dlgHelp.ShowDialog() == DialogResult.OK && dlgHelp.DataRow != null)
                         {
-                            ((TextBox)((L_Text)ctrl).AControl).Text = dlgHelp.DataRow["CITEM_CD"].ToString();
-                            ((TextBox)ctrl.CControl).Text = dlgHelp.DataRow["CITEM_NM"].ToString();
+                            ctrl.AControl.Text = dlgHelp.DataRow["CITEM_CD"].ToString();
+                            ctrl.CControl.Text = dlgHelp.DataRow["CITEM_NM"].ToString();
                         }
                         break;
                     }
@@ -519,18 +519,18 @@ namespace Selneza.Asp.Pages.Sys
 
                     if (e.Source == CodeHelpEnum.Search)
                     {
-                        DataRow oRowBase = dlgHelp.CodeSearch(((TextBox)((L_Text)ctrl).AControl).Text.ToString());
-                        ((TextBox)((L_Text)ctrl).AControl).Text = (null == oRowBase ? null : oRowBase[0].ToString());
+                        DataRow oRowBase = dlgHelp.CodeSearch(ctrl.AControl.Text);
+                        ctrl.AControl.Text = (null == oRowBase ? null : oRowBase[0].ToString());
                         if (strColCaption.Length > 1)
-                            ((TextBox)ctrl.CControl).Text = (null == oRowBase ? null : oRowBase[1].ToString());
+                            ctrl.CControl.Text = (null == oRowBase ? null : oRowBase[1].ToString());
                         return;
                     }
 
                     if (e.Source == CodeHelpEnum.Help && dlgHelp.ShowDialog() == DialogResult.OK && dlgHelp.DataRow != null)
                     {
-                        ((TextBox)((L_Text)ctrl).AControl).Text = dlgHelp.DataRow[0].ToString();
+                        ctrl.AControl.Text = dlgHelp.DataRow[0].ToString();
                         if (strColCaption.Length > 1)
-                            ((TextBox)ctrl.CControl).Text = dlgHelp.DataRow[1].ToString();
+                            ctrl.CControl.Text = dlgHelp.DataRow[1].ToString();
                     }
 
                     break;
@@ -550,7 +550,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("CUST_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("CUST_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -570,7 +570,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -591,7 +591,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("TR_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("TR_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -602,7 +602,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -624,7 +624,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("EXISTS ( SELECT 1 FROM SLOC WHERE CO_CD = A.CO_CD AND BASELOC_CD = '{0}' AND TR_CD = A.TR_CD )", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("EXISTS ( SELECT 1 FROM SLOC WHERE CO_CD = A.CO_CD AND BASELOC_CD = '{0}' AND TR_CD = A.TR_CD )", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -644,7 +644,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -663,7 +663,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -684,7 +684,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("TR_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("TR_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -699,7 +699,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("BASELOC_CD = '{0}'", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 
@@ -720,7 +720,7 @@ namespace Selneza.Asp.Pages.Sys
                             if (g_WhereClause.Length > 0)
                                 g_WhereClause += " AND ";
 
-                            g_WhereClause += string.Format("EXISTS ( SELECT 1 FROM SLOC WHERE CO_CD = A.CO_CD AND BASELOC_CD = '{0}' AND TR_CD = A.TR_CD )", ((L_Text)(L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
+                            g_WhereClause += string.Format("EXISTS ( SELECT 1 FROM SLOC WHERE CO_CD = A.CO_CD AND BASELOC_CD = '{0}' AND TR_CD = A.TR_CD )", ((L_Text_Button_Text)m_oCondition[i]).AControl.Text.Replace("'", "''"));
 
                             e.IHelpForm.WhereClause = g_WhereClause;
 

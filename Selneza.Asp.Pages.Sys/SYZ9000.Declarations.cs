@@ -398,7 +398,7 @@ namespace Selneza.Asp.Pages.Sys
             this.buttonOK.Size = new System.Drawing.Size(75, 20);
             this.buttonOK.TabIndex = 0;
             this.buttonOK.TabStop = false;
-            this.buttonOK.Text = @"" + LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1061, "확인");
+            this.buttonOK.Text = LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1061, "확인");
             this.buttonOK.DialogResult = DialogResult.None;
 
 
@@ -407,7 +407,7 @@ namespace Selneza.Asp.Pages.Sys
             this.buttonCancel.Size = new System.Drawing.Size(75, 20);
             this.buttonCancel.TabIndex = 1;
             this.buttonCancel.TabStop = false;
-            this.buttonCancel.Text = @"" + LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1062, "취소");
+            this.buttonCancel.Text = LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1062, "취소");
             this.buttonCancel.DialogResult = DialogResult.Cancel;
 
 
@@ -460,7 +460,7 @@ namespace Selneza.Asp.Pages.Sys
             this.l_TextPassword.LabeTextBold = false;
             this.l_TextPassword.Location = new System.Drawing.Point(0, 0);
             this.l_TextPassword.Name = "l_TextPassword";
-            this.l_TextPassword.OPType = ((Selneza.Asp.Windows.BpControls.CustomHelpDlgOperation)(1));
+            this.l_TextPassword.OPType = Selneza.Asp.Windows.BpControls.CustomHelpDlgOperation.Like;
             this.l_TextPassword.SearchKeyword = null;
             this.l_TextPassword.Size = new System.Drawing.Size(160, 18);
             this.l_TextPassword.TabIndex = 4;
@@ -471,7 +471,7 @@ namespace Selneza.Asp.Pages.Sys
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(176, 110);
             this.Name = "SYZ9000_PASSWORD_Dlg";
-            this.TitleText = @"" + LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1063, "SYSTEM 암호");
+            this.TitleText = LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1063, "SYSTEM 암호");
             _MainArea.ResumeLayout(false);
             this.l_TextPassword.AControl.EndInit();
             this.ResumeLayout(false);

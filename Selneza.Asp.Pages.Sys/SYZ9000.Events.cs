@@ -64,24 +64,24 @@ namespace Selneza.Asp.Pages.Sys {
                 m_CROSSTAB_Col_Info[i].iCol = i;
                 if (i < iCommonColLength) {
                     m_CROSSTAB_Col_Info[i].bIsCommon = true;
-                    m_CROSSTAB_Col_Info[i].iOriginCol = (int)iOriginColNum[i];
-                    m_CROSSTAB_Col_Info[i].strFieldName = m_dtData.Columns[(int)iOriginColNum[i]].ColumnName;
-                    m_CROSSTAB_Col_Info[i].strTitle_0 = GetFieldName((int)m_CROSSTAB_Col_Info[i].iOriginCol);
-                    m_CROSSTAB_Col_Info[i].strTitle_1 = GetFieldName((int)m_CROSSTAB_Col_Info[i].iOriginCol);
+                    m_CROSSTAB_Col_Info[i].iOriginCol = iOriginColNum[i];
+                    m_CROSSTAB_Col_Info[i].strFieldName = m_dtData.Columns[iOriginColNum[i]].ColumnName;
+                    m_CROSSTAB_Col_Info[i].strTitle_0 = GetFieldName(m_CROSSTAB_Col_Info[i].iOriginCol);
+                    m_CROSSTAB_Col_Info[i].strTitle_1 = GetFieldName(m_CROSSTAB_Col_Info[i].iOriginCol);
                 } else {
                     m_CROSSTAB_Col_Info[i].bIsCommon = false;
                     // Pivot columns are grouped by series value, with the value fields cycling
                     // inside each group. Example: with 2 value fields, pivot offset 5 is value
                     // field 5 % 2 = 1 in series group 5 / 2 = 2.
-                    m_CROSSTAB_Col_Info[i].iOriginCol = (int)iVALUES_ColNum[(i - iCommonColLength) % iCntVALUES];
+                    m_CROSSTAB_Col_Info[i].iOriginCol = iVALUES_ColNum[(i - iCommonColLength) % iCntVALUES];
                     // The group index is appended so each value field gets a unique column name in
                     // every series group, e.g. "AMT_0" and "AMT_1".
-                    m_CROSSTAB_Col_Info[i].strFieldName = m_dtData.Columns[(int)iVALUES_ColNum[(i - iCommonColLength) % iCntVALUES]].ColumnName + "_" + ((i - iCommonColLength) / iCntVALUES).ToString();
+                    m_CROSSTAB_Col_Info[i].strFieldName = m_dtData.Columns[iVALUES_ColNum[(i - iCommonColLength) % iCntVALUES]].ColumnName + "_" + ((i - iCommonColLength) / iCntVALUES).ToString();
                     // The top header row shows the series value and the second row shows the field
                     // caption. Common columns repeat their caption in both rows so the fixed merge
                     // joins them vertically.
                     m_CROSSTAB_Col_Info[i].strTitle_0 = dt.Rows[(i - iCommonColLength) / iCntVALUES][strCROSSTABSERIES].ToString();
-                    m_CROSSTAB_Col_Info[i].strTitle_1 = GetFieldName((int)m_CROSSTAB_Col_Info[i].iOriginCol);
+                    m_CROSSTAB_Col_Info[i].strTitle_1 = GetFieldName(m_CROSSTAB_Col_Info[i].iOriginCol);
                 }
             }
             _flexD.EnabledUserStyle = false;
@@ -171,7 +171,7 @@ namespace Selneza.Asp.Pages.Sys {
                 if(bAddTempRow==true) {
                     for(int j=iCommonColLength;j<iCROSSTABColLength;j++) 
                         if(_flexD[0,j+_flexD.Cols.Fixed+1].Equals(row[strCROSSTABSERIES])) {
-                            switch (m_dtData.Columns[(int)m_CROSSTAB_Col_Info[j].iOriginCol].DataType.FullName) {
+                            switch (m_dtData.Columns[m_CROSSTAB_Col_Info[j].iOriginCol].DataType.FullName) {
                                 // Numeric values that fall into the same common-key and series
                                 // cell are summed, with empty or null treated as zero.
                                 case "System.Int32": case "System.Decimal": dtRowTemp[j] = EmptyToZero(dtRowTemp[j]) + 
@@ -186,7 +186,7 @@ namespace Selneza.Asp.Pages.Sys {
                     for(int j = 0;j<iCommonColLength;j++) newRow[j] = row[iOriginColNum[j]];
                     for(int j=iCommonColLength;j<iCROSSTABColLength;j++) 
                          if(_flexD[0,j+2].Equals(row[strCROSSTABSERIES])) {
-                            switch (m_dtData.Columns[(int)m_CROSSTAB_Col_Info[j].iOriginCol].DataType.FullName) {
+                            switch (m_dtData.Columns[m_CROSSTAB_Col_Info[j].iOriginCol].DataType.FullName) {
                                 case "System.Int32": case "System.Decimal": newRow[j] = EmptyToZero(newRow[j]) + 
                                                                                         EmptyToZero(row[m_CROSSTAB_Col_Info[j].iOriginCol]);break;
                                 default:     if(newRow[j].ToString().CompareTo(row[m_CROSSTAB_Col_Info[j].iOriginCol].ToString()) < 0) 

@@ -190,8 +190,8 @@ namespace Selneza.Asp.Pages.Sys
                 if (nOrder == col)
                 {
                     strName = m_strTITLEs.Substring(nFrom, nTo - nFrom);
-                    strName = strName.TrimStart(new char[] { });
-                    strName = strName.TrimEnd(new char[] { });
+                    strName = strName.TrimStart();
+                    strName = strName.TrimEnd();
                     
                     return strName;
                 }
@@ -204,8 +204,8 @@ namespace Selneza.Asp.Pages.Sys
                 if (nOrder == col)
                 {
                     strName = m_strTITLEs.Substring(nFrom, m_strTITLEs.Length - nFrom);
-                    strName = strName.TrimStart(new char[] { });
-                    strName = strName.TrimEnd(new char[] { });
+                    strName = strName.TrimStart();
+                    strName = strName.TrimEnd();
 
                     return strName;
                 }
@@ -237,8 +237,8 @@ namespace Selneza.Asp.Pages.Sys
                 if (nOrder == col)
                 {
                     strLength = m_strLENGTHs.Substring(nFrom, nTo - nFrom);
-                    strLength = strLength.TrimStart(new char[] { });
-                    strLength = strLength.TrimEnd(new char[] { });
+                    strLength = strLength.TrimStart();
+                    strLength = strLength.TrimEnd();
 
                     return int.Parse(strLength);
                 }
@@ -251,8 +251,8 @@ namespace Selneza.Asp.Pages.Sys
                 if (nOrder == col)
                 {
                     strLength = m_strLENGTHs.Substring(nFrom, m_strLENGTHs.Length - nFrom);
-                    strLength = strLength.TrimStart(new char[] { });
-                    strLength = strLength.TrimEnd(new char[] { });
+                    strLength = strLength.TrimStart();
+                    strLength = strLength.TrimEnd();
 
                     return int.Parse(strLength);
                 }
@@ -608,12 +608,12 @@ namespace Selneza.Asp.Pages.Sys
             if (nColIndex == -1)
                 nColIndex = GetCHARTXPOINTField();
 
-            dtNew.Columns.Add(m_dtData.Columns[nColIndex].ColumnName.ToString(), m_dtData.Columns[nColIndex].DataType);
+            dtNew.Columns.Add(m_dtData.Columns[nColIndex].ColumnName, m_dtData.Columns[nColIndex].DataType);
 
             for (int i = 0; i < dt.Columns.Count; i++)
             {
                 if (IsCHARTVALUESField(i))
-                    dtNew.Columns.Add(m_dtData.Columns[i].ColumnName.ToString(), m_dtData.Columns[i].DataType);
+                    dtNew.Columns.Add(m_dtData.Columns[i].ColumnName, m_dtData.Columns[i].DataType);
             }
             
             foreach (DataRow dr0 in dt.Rows)
@@ -703,7 +703,7 @@ namespace Selneza.Asp.Pages.Sys
                 if (bIsCross)
                 {//Cross Tab처럼
                     bindItem.BindingMode = BindingMode.ByCross;
-                    bindItem.SeriesInfo.ColumnName = dt.Columns[0].ColumnName.ToString();
+                    bindItem.SeriesInfo.ColumnName = dt.Columns[0].ColumnName;
                     for (int i1 = 1; i1 < dt.Columns.Count; i1++)
                     {
                         bindItem.XPointInfo.AddLabel(new string[] { GetFieldName(m_dtData.Columns[dt.Columns[i1].ColumnName].Ordinal) });
@@ -713,7 +713,7 @@ namespace Selneza.Asp.Pages.Sys
                 else
                 {
                     bindItem.BindingMode = BindingMode.BySeries;
-                    bindItem.XPointInfo.ColumnName = dt.Columns[0].ColumnName.ToString();
+                    bindItem.XPointInfo.ColumnName = dt.Columns[0].ColumnName;
                     for (int i2 = 1; i2 < dt.Columns.Count; i2++)
                     {
                         bindItem.SeriesInfo.AddLabel(new string[] { GetFieldName(m_dtData.Columns[dt.Columns[i2].ColumnName].Ordinal) });

@@ -51,7 +51,7 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_CurrencyText:
                                     m_prnHelper.SetStringData("@@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_CurrencyText)m_oCondition[i]).LabelText, ((NumberTextBoxBase)((L_CurrencyText)m_oCondition[i]).AControl).FormattedText));
+                                            , string.Format("{0} : {1}", ((L_CurrencyText)m_oCondition[i]).LabelText, ((L_CurrencyText)m_oCondition[i]).AControl.FormattedText));
                                     m_prnHelper.SetColumnInfo("@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
                                             , LangUtil.GetLangString(Selneza.Asp.Windows.Base.IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1008, "조회조건 - ") + ((L_CurrencyText)m_oCondition[i]).LabelText);
                                     break;
@@ -75,13 +75,13 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_Text_Button:
                                     m_prnHelper.SetStringData("@@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i])).AControl.Text));
+                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text_Button)m_oCondition[i]).AControl.Text));
                                     m_prnHelper.SetColumnInfo("@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
                                             , LangUtil.GetLangString(Selneza.Asp.Windows.Base.IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1008, "조회조건 - ") + ((L_Text_Button)m_oCondition[i]).LabelText);
                                     break;
                                 case enum_ControlType.L_Text_Button_Text:
                                     m_prnHelper.SetStringData("@@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1} {2}", ((L_Text_Button_Text)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button_Text)m_oCondition[i])).AControl.Text
+                                            , string.Format("{0} : {1} {2}", ((L_Text_Button_Text)m_oCondition[i]).LabelText, ((L_Text_Button_Text)m_oCondition[i]).AControl.Text
                                                 , ((L_Text_Button_Text)m_oCondition[i]).CControl.Text));
                                     m_prnHelper.SetColumnInfo("@CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
                                             , LangUtil.GetLangString(Selneza.Asp.Windows.Base.IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1008, "조회조건 - ") + ((L_Text_Button_Text)m_oCondition[i]).LabelText);
@@ -413,7 +413,7 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_CurrencyText:
                                     oParam.AddCondition("CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_CurrencyText)m_oCondition[i]).LabelText, ((NumberTextBoxBase)((L_CurrencyText)m_oCondition[i]).AControl).FormattedText));
+                                            , string.Format("{0} : {1}", ((L_CurrencyText)m_oCondition[i]).LabelText, ((L_CurrencyText)m_oCondition[i]).AControl.FormattedText));
                                     break;
                                 case enum_ControlType.L_Date:                                    
                                     oParam.AddCondition("CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
@@ -429,7 +429,7 @@ namespace Selneza.Asp.Pages.Sys
                                     break;
                                 case enum_ControlType.L_Text_Button:
                                     oParam.AddCondition("CONDITION_" + string.Format("{0:00}", m_Condition_Item[i].iItem)
-                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text)((L_Text_Button)m_oCondition[i])).AControl.Text));
+                                            , string.Format("{0} : {1}", ((L_Text_Button)m_oCondition[i]).LabelText, ((L_Text_Button)m_oCondition[i]).AControl.Text));
                                     break;
                                 case enum_ControlType.L_Text_Button_Text:
                                     // The automatic layout shows only the CControl text for this

@@ -194,7 +194,7 @@ namespace Selneza.Asp.Pages.Sys
 
 
             this._flexMain.SetColStyle(1, "SQ", 30, false, TextAlignEnum.RightCenter);
-            this._flexMain.SetColStyle(2, this.CL("TITLE_NM").ToString(), 90, false, 30);
+            this._flexMain.SetColStyle(2, this.CL("TITLE_NM"), 90, false, 30);
             this._flexMain.SetColStyle(3, "REMARK_DC", 90, false, 100);
             // Rows are identified by company, menu head and sequence number.
             this._flexMain.SetPKColumn(new string[] { "CO_CD", "MENU_HEAD", "SQ" });
@@ -289,7 +289,7 @@ namespace Selneza.Asp.Pages.Sys
                     string tmpLength = "";
 
                     //ORA-01426: 수치 오버플로우 length가 음수인경우도 있음.
-                    Size size1 = g.MeasureString(GetFieldName(iIndexes[i]).ToString(), this.Font).ToSize();
+                    Size size1 = g.MeasureString(GetFieldName(iIndexes[i]), this.Font).ToSize();
                     // A negative MaxLength is clamped to 0 because PadRight throws on a negative
                     // width. A string column that reports -1 (no limit) then falls back to the
                     // header-name width.
