@@ -624,8 +624,7 @@ namespace Selneza.Asp.Pages.Sys
                     return;
                 }
 
-                DataTable mPDT = _flexMain.GetDataTable(DT_OUTPUT.ONLY_CHANGE_DATA);
-                SYZ9000_SQL_Dlg dlg = new SYZ9000_SQL_Dlg(this, mPDT, _flexMain.Row);
+                SYZ9000_SQL_Dlg dlg = new SYZ9000_SQL_Dlg(this, _flexMain.GetDataTable(DT_OUTPUT.ONLY_CHANGE_DATA), _flexMain.Row);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     _flexMain.SetDataSource(dlg.m_dtMain.Copy());

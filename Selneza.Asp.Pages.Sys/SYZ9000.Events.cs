@@ -105,7 +105,6 @@ namespace Selneza.Asp.Pages.Sys {
 
             _flexD.SetFooterBaseRowIndex(1);
             _flexD.SetColStyleCheck(1, "S");
-            string[] ReturnDefectList = new string[iCROSSTABColLength];
             for (int i = 0; i < iCROSSTABColLength; i++) {
                 int iLength = GetFieldLength(m_CROSSTAB_Col_Info[i].iOriginCol);
 
@@ -130,7 +129,6 @@ namespace Selneza.Asp.Pages.Sys {
                         else
                             _flexD.SetColStyle(i + 2, m_CROSSTAB_Col_Info[i].strFieldName, iLength > 0 ? (iLength + 1) * 7 + (iLength - 1) / 3 : 0, false, InfoConfig.SFormat.GetSysCode("L", GetCtr_nb_XX(m_CROSSTAB_Col_Info[i].iOriginCol)), 17, !IsZERO2NULLField(m_CROSSTAB_Col_Info[i].iOriginCol), TextAlignEnum.RightCenter);
                         if (IsSUMField(m_CROSSTAB_Col_Info[i].iOriginCol)) _flexD.SetFooter(0, m_CROSSTAB_Col_Info[i].strFieldName, MergeSort.CalcuEnums.Sum, HorizontalAlignment.Right);
-                        ReturnDefectList[i] = m_CROSSTAB_Col_Info[i].strFieldName;
                         break;
                     case "System.DateTime":
                         _flexD.SetColStyle(i + 2, m_CROSSTAB_Col_Info[i].strFieldName, iLength > 0 ? (iLength + 1) * 7 : 0, false);
@@ -281,7 +279,7 @@ namespace Selneza.Asp.Pages.Sys {
                 objParam[i++] = EmptyToNull(row["FILE_RDS"]);
                 objParam[i++] = EmptyToZero(row["LISTCOUNT"]);
                 objParam[i++] = EmptyToZero(row["LISTHEIGHT"]);
-                objParam[i++] = EmptyToNull(row["LINEPRINT"]); ;
+                objParam[i++] = EmptyToNull(row["LINEPRINT"]);
                 return i;
             }
             catch (System.Exception CommonException)

@@ -264,8 +264,6 @@ namespace Selneza.Asp.Pages.Sys
 
                                         dSub += EmptyToZero(dts.Rows[j][m_dtData.Columns[i].ToString()]);
 
-                                        string strSUBSUM = String.Format("{0}_SUBSUM", m_dtData.Columns[i].ToString());
-                                        GetCtr_nb_XX(i);
                                         // An empty GetCtr_nb_XX result falls back to a fixed
                                         // grouping format with up to six decimals, for example
                                         // 1234.5 becomes "1,234.5". Otherwise the column's own

@@ -286,14 +286,12 @@ namespace Selneza.Asp.Pages.Sys
 
                 if (iMaxLength == -1)
                 {
-                    string tmpLength = "";
-
                     //ORA-01426: 수치 오버플로우 length가 음수인경우도 있음.
                     Size size1 = g.MeasureString(GetFieldName(iIndexes[i]), this.Font).ToSize();
                     // A negative MaxLength is clamped to 0 because PadRight throws on a negative
                     // width. A string column that reports -1 (no limit) then falls back to the
                     // header-name width.
-                    Size size2 = g.MeasureString(tmpLength.PadRight(m_dtData.Columns[iIndexes[i]].MaxLength < 0 ? 0 : m_dtData.Columns[iIndexes[i]].MaxLength, 'a'), this.Font).ToSize();
+                    Size size2 = g.MeasureString("".PadRight(m_dtData.Columns[iIndexes[i]].MaxLength < 0 ? 0 : m_dtData.Columns[iIndexes[i]].MaxLength, 'a'), this.Font).ToSize();
 
                     if (size1.Width > size2.Width)
                     {
@@ -308,11 +306,10 @@ namespace Selneza.Asp.Pages.Sys
                 }
                 else
                 {
-                    string tmpLength = "";
                     // The width comes from measuring a run of 'a' characters as long as the
                     // configured field length. For example, a length of 10 measures "aaaaaaaaaa"
                     // in the form font.
-                    Size size1 = g.MeasureString(tmpLength.PadRight(iMaxLength, 'a'), this.Font).ToSize();
+                    Size size1 = g.MeasureString("".PadRight(iMaxLength, 'a'), this.Font).ToSize();
 
                     iWidth = size1.Width;
                     
@@ -475,11 +472,9 @@ namespace Selneza.Asp.Pages.Sys
 
                     if (iMaxLength == -1)
                     {
-                        string tmpLength = "";
-
                         //ORA-01426: 수치 오버플로우 length가 음수인경우도 있음.
-                        Size size1 = g.MeasureString(GetFieldName(iIndexes[i]).ToString(), this.Font).ToSize();
-                        Size size2 = g.MeasureString(tmpLength.PadRight(m_dtData.Columns[iIndexes[i]].MaxLength < 0 ? 0 : m_dtData.Columns[iIndexes[i]].MaxLength, 'a'), this.Font).ToSize();
+                        Size size1 = g.MeasureString(GetFieldName(iIndexes[i]), this.Font).ToSize();
+                        Size size2 = g.MeasureString("".PadRight(m_dtData.Columns[iIndexes[i]].MaxLength < 0 ? 0 : m_dtData.Columns[iIndexes[i]].MaxLength, 'a'), this.Font).ToSize();
 
                         if (size1.Width > size2.Width)
                         {
@@ -492,8 +487,7 @@ namespace Selneza.Asp.Pages.Sys
                     }
                     else
                     {
-                        string tmpLength = "";
-                        Size size1 = g.MeasureString(tmpLength.PadRight(iMaxLength, 'a'), this.Font).ToSize();
+                        Size size1 = g.MeasureString("".PadRight(iMaxLength, 'a'), this.Font).ToSize();
 
                         iWidth = size1.Width;
 
