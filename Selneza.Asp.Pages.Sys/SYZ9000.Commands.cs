@@ -210,7 +210,7 @@ namespace Selneza.Asp.Pages.Sys
             }
         }
 
-        private void SelectHeader(bool bIsRetireve)
+        private void SelectHeader(bool bIsRetrieve)
         {
             try
             {
@@ -223,7 +223,7 @@ namespace Selneza.Asp.Pages.Sys
                     return;
                 }
 
-                if (bIsRetireve)
+                if (bIsRetrieve)
                 {
                     MsgHandler.ShowMsgProgressAuto(LangUtil.GetLangString(IGlobal.GlobalConfig.CApplication.Language, "SYZ9000", 1004, "데이터를 조회하고 있습니다.\n잠시만 기다려 주십시요."));
                 }
@@ -232,8 +232,8 @@ namespace Selneza.Asp.Pages.Sys
                 {
                               IGlobal.GlobalConfig.CApplication.Language,
                               IGlobal.InfoCompany.CompanyCode,
-                              GetQUERY(m_strPROCEDURE_PRE, bIsRetireve),
-                              GetQUERY(m_strQUERY, bIsRetireve)
+                              GetQUERY(m_strPROCEDURE_PRE, bIsRetrieve),
+                              GetQUERY(m_strQUERY, bIsRetrieve)
                 };
                 
                 if ((parameters[2].ToString().Length > 5))
@@ -249,7 +249,7 @@ namespace Selneza.Asp.Pages.Sys
                 }
 
 
-                m_dtOriginData = (DataTable)IGlobal.IMFrame.Invoke(GetQUERY(m_strQUERY, bIsRetireve), null);
+                m_dtOriginData = (DataTable)IGlobal.IMFrame.Invoke(GetQUERY(m_strQUERY, bIsRetrieve), null);
                 
                 if (m_dtOriginData.Rows.Count > 0)
                 {
@@ -403,14 +403,14 @@ namespace Selneza.Asp.Pages.Sys
                 this.buttonCOPY.Enabled = true;
                 this.buttonINIT_DEFULT_RDF.Enabled = true;
                 this.buttonOpen_SQL_Dlg.Enabled = false;
-                if (bIsRetireve)
+                if (bIsRetrieve)
                 {
                     MsgHandler.CloseMsgProgressAuto();
                 }
             }
             catch (Exception ex)
             {
-                if (bIsRetireve)
+                if (bIsRetrieve)
                 {
                     MsgHandler.CloseMsgProgressAuto();
                 }
@@ -661,7 +661,7 @@ namespace Selneza.Asp.Pages.Sys
 
             if (type == 0)
             {
-                _PringFlag = 0;
+                _PrintFlag = 0;
 
                 if (_flexMain["FILE_RDS"].ToString().Length > 0)
                 {
@@ -674,7 +674,7 @@ namespace Selneza.Asp.Pages.Sys
             }
             else
             {
-                _PringFlag = 1;
+                _PrintFlag = 1;
 
                 m_prnHelper.AddContentsString(_flexMain[CL("TITLE_NM")].ToString(), "");
             }

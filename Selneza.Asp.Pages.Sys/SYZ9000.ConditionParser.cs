@@ -16,7 +16,7 @@ namespace Selneza.Asp.Pages.Sys {
 			string sDBHelpNm = "";
 			string sCaption;
 			bool bCaption = true;
-			bool bHalfOn = false;
+			bool bEssence = false;
 			// Each pass takes the text after an '@' up to the next '@' or the end. The first
 			// letter of that text is the marker. Later T or H markers overwrite earlier ones, so
 			// the last one wins.
@@ -47,8 +47,8 @@ namespace Selneza.Asp.Pages.Sys {
 						break;
 					case "B":
 					case "b":
-						// Any "@B" segment turns half layout on, whatever follows the B.
-						bHalfOn = true;
+						// Any "@B" segment makes the condition required, whatever follows the B.
+						bEssence = true;
 						break;
 				}
 			}
@@ -62,7 +62,7 @@ namespace Selneza.Asp.Pages.Sys {
 				eHelpType = enum_ItemType.QUERY;
 			}
 			// This overwrites any item already stored at iAt. The method always returns true.
-			m_Condition_Item[iAt] = GetCondition_Item(eHelpType, sDBHelpNm, sHelpNmFromDB, bCaption, sTag, bHalfOn);
+			m_Condition_Item[iAt] = GetCondition_Item(eHelpType, sDBHelpNm, sHelpNmFromDB, bCaption, sTag, bEssence);
 			return true;
 		}
 

@@ -835,20 +835,20 @@ namespace Selneza.Asp.Pages.Sys
 
                 if (disabledCount >= gridList.Length) return null;
 
-                var Control = TabMoveGridGetNextControl((Control)focusedGrid, ((keyData.Key & Keys.Shift) != Keys.Shift), gridList);
+                var nextControl = TabMoveGridGetNextControl((Control)focusedGrid, ((keyData.Key & Keys.Shift) != Keys.Shift), gridList);
 
-                if (Control != null)
+                if (nextControl != null)
                 {
-                    if (Control is FlexGrid)
+                    if (nextControl is FlexGrid)
                     {
-                        var grid = (FlexGrid)Control;
+                        var grid = (FlexGrid)nextControl;
                         if (grid.RowCount > 0) { if (bFocus) { grid.Focus(); keyData.Cancel = true; } }
                     }
-                    else if (Control is OneGrid) { if (bFocus) { ((OneGrid)Control).SetFocusEnabledFirstControl(); keyData.Cancel = true; } }
-                    else Control = null;
+                    else if (nextControl is OneGrid) { if (bFocus) { ((OneGrid)nextControl).SetFocusEnabledFirstControl(); keyData.Cancel = true; } }
+                    else nextControl = null;
                 }
 
-                return Control;
+                return nextControl;
             }
             catch (Exception e)
             {

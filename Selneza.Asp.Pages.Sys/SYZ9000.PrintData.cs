@@ -23,9 +23,9 @@ namespace Selneza.Asp.Pages.Sys
         {
             try
             {
-                // A _PringFlag of 0 fills a prepared layout, and 1 builds an automatic layout. Any
+                // A _PrintFlag of 0 fills a prepared layout, and 1 builds an automatic layout. Any
                 // other value does nothing and returns true.
-                if(_PringFlag == 0)
+                if(_PrintFlag == 0)
                 {
                     if (args.Action == Selneza.Asp.Windows.Print.PrintActionEnum.EXPORTPREPARE)
                     {
@@ -102,7 +102,7 @@ namespace Selneza.Asp.Pages.Sys
                             dts = dtData.Clone();
                             DataTable dtsH = _flexH.GetCheckedRows("S");
 
-                            foreach (DataRow dt in dtsH.Rows)
+                            foreach (DataRow drH in dtsH.Rows)
                             {
                                 string strFilter = "";
                                 // The search skips the first non-fixed column of the header grid.
@@ -117,14 +117,14 @@ namespace Selneza.Asp.Pages.Sys
                                         // Single quotes are doubled to keep the DataTable.Select
                                         // expression valid.
                                         strFilter += String.Format(" AND ISNULL({0},'') = '{1}'",
-                                                _flexH.Cols[flx_col].Name.ToString(), dt[_flexH.Cols[flx_col].Name.ToString()].ToString().Replace("'", "''"));
+                                                _flexH.Cols[flx_col].Name.ToString(), drH[_flexH.Cols[flx_col].Name.ToString()].ToString().Replace("'", "''"));
                                     }
                                     else if (_flexH.Cols[flx_col].DataType == typeof(System.Decimal))
                                     {
                                         // An empty decimal header value must become IS NULL,
                                         // because "= " with no value would be an invalid
                                         // expression.
-                                        if (dt[_flexH.Cols[flx_col].Name.ToString()].ToString() == "")
+                                        if (drH[_flexH.Cols[flx_col].Name.ToString()].ToString() == "")
                                         { 
                                             strFilter += String.Format(" AND {0} IS NULL",
                                                 _flexH.Cols[flx_col].Name.ToString()); 
@@ -132,7 +132,7 @@ namespace Selneza.Asp.Pages.Sys
                                         else
                                         {
                                             strFilter += String.Format(" AND {0} = {1}",
-                                                _flexH.Cols[flx_col].Name.ToString(), dt[_flexH.Cols[flx_col].Name.ToString()].ToString());
+                                                _flexH.Cols[flx_col].Name.ToString(), drH[_flexH.Cols[flx_col].Name.ToString()].ToString());
                                         }
                                     }
                                 }
@@ -161,9 +161,9 @@ namespace Selneza.Asp.Pages.Sys
                             // all share an empty FILTER_STRING, so they form a single group.
                             dts = _flexD.GetCheckedRows("S");
                             dts.Columns.Add("FILTER_STRING", typeof(System.String));
-                            foreach (DataRow dt in dts.Rows)
+                            foreach (DataRow dr in dts.Rows)
                             {
-                                dt["FILTER_STRING"] = "";
+                                dr["FILTER_STRING"] = "";
                             }
                         }
 
@@ -355,26 +355,26 @@ namespace Selneza.Asp.Pages.Sys
                         if (args.curSel == 0 && _flexMain["FILE_RDS"].ToString().Length > 0 && EmptyToZero(_flexMain["LISTCOUNT"]) > 0 && EmptyToZero(_flexMain["LISTHEIGHT"]) > 0)
                         {
                             // Field 항목 숫자 포멧일경우
-                            int row = args.@var.Length > 1 ? m_dtData.Columns.IndexOf(args.@var.Substring(1)) : -1;
+                            int col = args.@var.Length > 1 ? m_dtData.Columns.IndexOf(args.@var.Substring(1)) : -1;
 
-                            if (row >= 0 && args.@var.Substring(1).Equals(m_dtData.Columns[row].ToString()))
+                            if (col >= 0 && args.@var.Substring(1).Equals(m_dtData.Columns[col].ToString()))
                             {
                                 //숫자형 항목 포멧
                                 if (args.value.Length > 0)
                                 {
                                     // Only the listed number formats are reformatted. Values that
                                     // do not parse as decimal are passed through unchanged.
-                                    if (IsCtr_nb_XXField(row, "02") || IsCtr_nb_XXField(row, "03") || IsCtr_nb_XXField(row, "04") || IsCtr_nb_XXField(row, "05") || IsCtr_nb_XXField(row, "06") || IsCtr_nb_XXField(row, "07") || IsCtr_nb_XXField(row, "08"))
+                                    if (IsCtr_nb_XXField(col, "02") || IsCtr_nb_XXField(col, "03") || IsCtr_nb_XXField(col, "04") || IsCtr_nb_XXField(col, "05") || IsCtr_nb_XXField(col, "06") || IsCtr_nb_XXField(col, "07") || IsCtr_nb_XXField(col, "08"))
                                     {
                                         decimal temp;
                                         if (decimal.TryParse(args.value, out temp))
                                         {
-                                            args.value = IGlobal.InfoConfig.SFormat.FormattedString("S", GetCtr_nb_XX(row), temp);
+                                            args.value = IGlobal.InfoConfig.SFormat.FormattedString("S", GetCtr_nb_XX(col), temp);
                                         }
                                     }
                                 }
                                 // 날짜항목 포멧
-                                if (IsDATEMASKField(row))
+                                if (IsDATEMASKField(col))
                                 {
                                     // Dates are stored as digit strings without separators.
                                     // "202403" becomes "2024/03" and "20240315" becomes
@@ -394,7 +394,7 @@ namespace Selneza.Asp.Pages.Sys
                         }
                     }
                 }
-                else if(_PringFlag == 1)
+                else if(_PrintFlag == 1)
                 {
                     if (args.Action == Selneza.Asp.Windows.Print.PrintActionEnum.EXPORTPREPARE)
                     {

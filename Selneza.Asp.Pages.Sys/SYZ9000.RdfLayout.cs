@@ -28,12 +28,12 @@ namespace Selneza.Asp.Pages.Sys
         /// </summary>
         private bool Make_RDF(string strRDFPath)
         {
-            int nTop, nLeft, nX, nY, nOriginCol ;
+            int nBottom, nRight, nX, nY, nOriginCol ;
             int nLine = 0;
             int nColumn = 0;
             int nIdx=0;
             bool bIsEndCol = false;
-            int i, j, k, m_temp;
+            int i, j, k, nPrintWidth;
             double nLen = 0;
             int nLen_Temp;
             string strValue;
@@ -82,23 +82,23 @@ namespace Selneza.Asp.Pages.Sys
                         // 400 depending on orientation, and each new row starts 25 lower.
                         nX = 30 + ((_flexMain["ORIENT"].Equals("1")) ? 250 : 400) * (i % 3);
                         nY = 90 + 25 * (i / 3);
-                        nLeft = nX + 240;
-                        nTop = nY + 20;
+                        nRight = nX + 240;
+                        nBottom = nY + 20;
 
-                        oDat1.WriteLine("TEXTBOX({0},{1},{2},{3},\"\",0,16777215,0,0,\"@@CONDITION_{4:00}\",36,\" \", 0,0,0,0,\"\",\"\",0,0,0)", nX, nY, nLeft, nTop, m_Condition_Item[i].iItem);
+                        oDat1.WriteLine("TEXTBOX({0},{1},{2},{3},\"\",0,16777215,0,0,\"@@CONDITION_{4:00}\",36,\" \", 0,0,0,0,\"\",\"\",0,0,0)", nX, nY, nRight, nBottom, m_Condition_Item[i].iItem);
                     }
 
 
                     // This is the printable width to share out: 750 when ORIENT is "1", otherwise
                     // 1070. The condition boxes and the title position switch on the same flag.
-                    m_temp = _flexMain["ORIENT"].Equals("1") ? 750 : 1070;
+                    nPrintWidth = _flexMain["ORIENT"].Equals("1") ? 750 : 1070;
                     nLen = 0;
                     for (j = 0; j < m_dtData.Columns.Count; j++)
                     {
                         nOriginCol = (m_bIsCROSSTAB ? m_CROSSTAB_Col_Info[j].iOriginCol : j);
                         // The total weight is summed over all columns, even those of field length
                         // 0 that are skipped later. Those columns still take a share, so the drawn
-                        // cells fill less than m_temp.
+                        // cells fill less than nPrintWidth.
                         nLen += (GetFieldLength(nOriginCol) > GetFieldName(nOriginCol).Length) ? GetFieldLength(nOriginCol) : GetFieldName(nOriginCol).Length;
                     }
 
@@ -128,8 +128,8 @@ namespace Selneza.Asp.Pages.Sys
                     // shift.
                     nY = 115 + 25 * nLine + 25 * ((m_oCondition.Length - 1) / 3);
 
-                    nLeft = nX;
-                    nTop = nY + 25;
+                    nRight = nX;
+                    nBottom = nY + 25;
 
                     for (j = 0; j < m_dtData.Columns.Count; j++)
                     {
@@ -156,18 +156,18 @@ namespace Selneza.Asp.Pages.Sys
 
                         nLen_Temp = (GetFieldLength(nOriginCol) > GetFieldName(nOriginCol).Length) ? GetFieldLength(nOriginCol) : GetFieldName(nOriginCol).Length;
 
-                        // nLeft keeps growing across a group while nX stays at the group's left
+                        // nRight keeps growing across a group while nX stays at the group's left
                         // edge, so the cell written for the group's end column spans every member.
-                        // For example, with m_temp 750, nLen 50 and two members of width 10, the
+                        // For example, with nPrintWidth 750, nLen 50 and two members of width 10, the
                         // right edge grows by 150 twice, giving a 300-wide cell.
-                        nLeft += (int)(m_temp * nLen_Temp / nLen);
+                        nRight += (int)(nPrintWidth * nLen_Temp / nLen);
 
                         // A common column (one with no second header level) gets a cell 25 units
                         // taller, so it covers both header rows.
-                        oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,15453831,1,0,-1,17,{4},{5},{6},15,37,""{7}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nLeft, nTop + ((m_bIsCROSSTAB && m_CROSSTAB_Col_Info[j].bIsCommon) ? 25 : 0), nLine, nColumn++, m_bIsCROSSTAB ? m_CROSSTAB_Col_Info[j].bIsCommon ? 20 : bIsEndCol ? 20 : 24 : 16, strValue);
+                        oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,15453831,1,0,-1,17,{4},{5},{6},15,37,""{7}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nRight, nBottom + ((m_bIsCROSSTAB && m_CROSSTAB_Col_Info[j].bIsCommon) ? 25 : 0), nLine, nColumn++, m_bIsCROSSTAB ? m_CROSSTAB_Col_Info[j].bIsCommon ? 20 : bIsEndCol ? 20 : 24 : 16, strValue);
                         if (bIsEndCol)
                         {
-                            nX = nLeft;
+                            nX = nRight;
                         }
                     }
                     // In crosstab mode a second header row holds strTitle_1 under each top title.
@@ -181,8 +181,8 @@ namespace Selneza.Asp.Pages.Sys
                         nX = 30;
                         nY = 115 + 25 * nLine + 25 * ((m_oCondition.Length - 1) / 3);
 
-                        nLeft = nX;
-                        nTop = nY + 25;
+                        nRight = nX;
+                        nBottom = nY + 25;
 
                         for (j = 0; j < m_dtData.Columns.Count; j++)
                         {
@@ -194,10 +194,10 @@ namespace Selneza.Asp.Pages.Sys
                             if (GetFieldLength(nOriginCol) == 0) continue;
                             nLen_Temp = (GetFieldLength(nOriginCol) > GetFieldName(nOriginCol).Length) ? GetFieldLength(nOriginCol) : GetFieldName(nOriginCol).Length;
 
-                            nLeft = nX + (int)(m_temp * nLen_Temp / nLen);
+                            nRight = nX + (int)(nPrintWidth * nLen_Temp / nLen);
 
-                            oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,15453831,1,0,-1,17,{4},{5},{6},15,37,""{7}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nLeft, nTop, nLine, nColumn++, m_bIsCROSSTAB && m_CROSSTAB_Col_Info[j].bIsCommon ? 24 : 16, strValue);
-                            nX = nLeft;
+                            oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,15453831,1,0,-1,17,{4},{5},{6},15,37,""{7}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nRight, nBottom, nLine, nColumn++, m_bIsCROSSTAB && m_CROSSTAB_Col_Info[j].bIsCommon ? 24 : 16, strValue);
+                            nX = nRight;
                         }
                         
                     }
@@ -214,8 +214,8 @@ namespace Selneza.Asp.Pages.Sys
                     nX = 30;
                     nY = 115 + 25 * (nLine) + 25 * ((m_oCondition.Length - 1) / 3);
 
-                    nLeft = nX;
-                    nTop = nY + 25;
+                    nRight = nX;
+                    nBottom = nY + 25;
 
                     for (j = 0; j < m_dtData.Columns.Count; j++)
                     {
@@ -224,7 +224,7 @@ namespace Selneza.Asp.Pages.Sys
                         if (GetFieldLength(nOriginCol) == 0) continue;
 
                         nLen_Temp = (GetFieldLength(nOriginCol) > GetFieldName(nOriginCol).Length) ? GetFieldLength(nOriginCol) : GetFieldName(nOriginCol).Length;
-                        nLeft = nX + (int)(m_temp * nLen_Temp / nLen);
+                        nRight = nX + (int)(nPrintWidth * nLen_Temp / nLen);
 
 
 
@@ -239,21 +239,21 @@ namespace Selneza.Asp.Pages.Sys
                                 // value makes int.Parse throw, which ends the whole file write
                                 // through the catch.
                                 i = int.Parse(GetCtr_nb_XX(nOriginCol).Length == 0 ? "1" : GetCtr_nb_XX(nOriginCol)) - 1;
-                                oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,38,""@{6}"","""",0,0,0,"""",0,0,0,0,{7},0)", nX, nY, nLeft, nTop, nLine, nColumn++, m_dtData.Columns[j].ToString(), i);
+                                oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,38,""@{6}"","""",0,0,0,"""",0,0,0,0,{7},0)", nX, nY, nRight, nBottom, nLine, nColumn++, m_dtData.Columns[j].ToString(), i);
 
                                 break;
                             default:
                                 if (IsDATEMASKField(nOriginCol))
                                 {
-                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,36,""@{6}"",""yyyy/MM/dd"",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nLeft, nTop, nLine, nColumn++, m_dtData.Columns[j].ToString());
+                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,36,""@{6}"",""yyyy/MM/dd"",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nRight, nBottom, nLine, nColumn++, m_dtData.Columns[j].ToString());
                                 }
                                 else
                                 {
-                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,36,""@{6}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nLeft, nTop, nLine, nColumn++, m_dtData.Columns[j].ToString());
+                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",0,16777215,0,0,-1,17,{4},{5},32,15,36,""@{6}"","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nRight, nBottom, nLine, nColumn++, m_dtData.Columns[j].ToString());
                                 }
                                 break;
                         }
-                        nX = nLeft;
+                        nX = nRight;
                     }
 
                     // Lines 2 and 3 are turned back on so the total row has borders, after they
@@ -265,8 +265,8 @@ namespace Selneza.Asp.Pages.Sys
                     nX = 30;
                     nY = 115 + 25 * (nLine) + 25 * ((m_oCondition.Length - 1) / 3);
 
-                    nLeft = nX;
-                    nTop = nY + 25;
+                    nRight = nX;
+                    nBottom = nY + 25;
                     nColumn = 0;
 
                     
@@ -283,7 +283,7 @@ namespace Selneza.Asp.Pages.Sys
                         if (GetFieldLength(nOriginCol) == 0) continue;
 
                         nLen_Temp = (GetFieldLength(nOriginCol) > GetFieldName(nOriginCol).Length) ? GetFieldLength(nOriginCol) : GetFieldName(nOriginCol).Length;
-                        nLeft = nX + (int)(m_temp * nLen_Temp / nLen);
+                        nRight = nX + (int)(nPrintWidth * nLen_Temp / nLen);
 
                         switch (m_dtData.Columns[nIdx].DataType.FullName)
                         {
@@ -295,20 +295,20 @@ namespace Selneza.Asp.Pages.Sys
                                     k = int.Parse(GetCtr_nb_XX(nOriginCol).Length == 0 ? "1" : GetCtr_nb_XX(nOriginCol)) - 1;
                                     // j counts only the SUM cells, numbering them 0, 1, 2 and so
                                     // on in the order of the $SUMn references.
-                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,38,""$SUM{7},{8}"",""##,###"",0,0,0,"""",0,0,0,0,{9},0)", nX, nY, nLeft, nTop, nLine, nColumn++, i, j++, m_dtData.Columns[nIdx].ToString(), k);
+                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,38,""$SUM{7},{8}"",""##,###"",0,0,0,"""",0,0,0,0,{9},0)", nX, nY, nRight, nBottom, nLine, nColumn++, i, j++, m_dtData.Columns[nIdx].ToString(), k);
                                 }
                                 else
                                 {
                                     k = int.Parse(GetCtr_nb_XX(nOriginCol).Length == 0 ? "1" : GetCtr_nb_XX(nOriginCol)) - 1;
-                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,38,"""","""",0,0,0,"""",0,0,0,0,{7},0)", nX, nY, nLeft, nTop, nLine, nColumn++, i, k);
+                                    oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,38,"""","""",0,0,0,"""",0,0,0,0,{7},0)", nX, nY, nRight, nBottom, nLine, nColumn++, i, k);
                                 }
 
                                 break;
                             default:
-                                oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,36,"""","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nLeft, nTop, nLine, nColumn++, i);
+                                oDat1.WriteLine(@"CELL({0},{1},{2},{3},"""",139,12180223,1,0,-1,17,{4},{5},{6},15,36,"""","""",0,0,0,"""",0,0,0,0,0,0)", nX, nY, nRight, nBottom, nLine, nColumn++, i);
                                 break;
                         }
-                        nX = nLeft;
+                        nX = nRight;
                     }
 
                     // The using block would close the writer anyway. An exception before this

@@ -30,7 +30,7 @@ namespace Selneza.Asp.Pages.Sys
         private Size m_szOCondition = new Size(0,0);
 
         public Int32 m_iGlobalGrant = 0;
-        private int _PringFlag = ( int ) -1;
+        private int _PrintFlag = -1;
         private Selneza.Asp.Pages.Common.PersonalInfoEnc m_cubeEnc = Selneza.Asp.Pages.Common.PersonalInfoEnc.ICube;
         private int m_ioneConditionRowCount;
         private int m_ioneConditionItemCount;

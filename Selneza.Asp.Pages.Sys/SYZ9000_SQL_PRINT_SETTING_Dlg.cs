@@ -89,11 +89,11 @@ namespace Selneza.Asp.Pages.Sys
             dlg.RestoreDirectory = true;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                string intLength = dlg.FileName;
+                string fileName = dlg.FileName;
                 // Only the file name after the last backslash is stored, so
                 // "...\Print\KOR\list.rdf" becomes "list.rdf". With no backslash, LastIndexOf
                 // gives -1, so the whole string is kept.
-                oFILE_RDS.AControl.Text = intLength.Substring(intLength.LastIndexOf("\\") + 1);
+                oFILE_RDS.AControl.Text = fileName.Substring(fileName.LastIndexOf("\\") + 1);
             }
             
         }
