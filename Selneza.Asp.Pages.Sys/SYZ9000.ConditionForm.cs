@@ -105,7 +105,7 @@ namespace Selneza.Asp.Pages.Sys
                     if (grpName == "SUM")
                     {
                         // Every setting value runs from just after "]:" up to the next ";". A
-                        // missing ";" aborts the whole form: the condition and detail panes
+                        // missing ";" aborts the whole form: the condition and header panes
                         // collapse and false is returned.
                         int pos1 = strQUERY.IndexOf(";", nextPos + 2);
                         if (pos1 > 0)
@@ -458,8 +458,8 @@ namespace Selneza.Asp.Pages.Sys
                                 return false;
                             }
                             SetCondition_Item(itemcnt, strQUERY.Substring(nextPos + 2, pos1 - nextPos - 2));
-                            // SetCondition_Item must run first so the slot at itemcnt exists
-                            // before iItem is written into it.
+                            // SetCondition_Item must run first: it replaces the whole slot at
+                            // itemcnt, which would drop an iItem written before it.
                             m_Condition_Item[itemcnt].iItem = int.Parse(strQUERY.Substring(ProcessFrom, 2));
                             itemcnt++;
                         }

@@ -501,8 +501,6 @@ namespace Selneza.Asp.Pages.Sys
             {
                 //버튼 Event
                 buttonOK.Click                  += new EventHandler(buttonOK_Click);
-                // Handlers are attached here rather than in InitializeComponent, so the buttons do
-                // nothing until StartInitData has run.
                 buttonCancel.Click              += new EventHandler(buttonCancel_Click);
             }
             catch (Exception ex)

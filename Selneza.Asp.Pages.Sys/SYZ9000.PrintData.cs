@@ -293,8 +293,9 @@ namespace Selneza.Asp.Pages.Sys
                                     // The last row of each page carries the full page subtotal,
                                     // and the last row of each group carries the full group total,
                                     // so walking upward copies those values onto earlier rows.
-                                    // This depends on rows of one page and one group being
-                                    // contiguous, which the page numbering loop guarantees.
+                                    // This depends on the rows of one group lying together, as
+                                    // they are imported one header row at a time, and on each page
+                                    // lying within one group, as the page numbering loop keeps it.
                                     for (int j = dts.Rows.Count - 1; j >= 0; j--)
                                     {
                                         // bFirst is true only on the last row of each group, met

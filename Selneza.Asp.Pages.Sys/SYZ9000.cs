@@ -88,8 +88,8 @@ namespace Selneza.Asp.Pages.Sys
         {
             InitializeComponent();
 
-            // The condition item array has a fixed size of 999, so a definition with more
-            // conditions than that would overflow it.
+            // The condition item array has a fixed size of 999; CreateOneGrid takes at most 99
+            // conditions.
             m_Condition_Item = new SYZ9000.struct_Condition_Item[999];
 
             m_prnHelper.OnPrintDialogEventProc += new Selneza.Asp.Windows.Print.I_PrintHelper.PrintDialogEventHandler(m_prnHelper_OnPrintDialogEventProc);
@@ -200,8 +200,8 @@ namespace Selneza.Asp.Pages.Sys
             this._flexMain.SetPKColumn(new string[] { "CO_CD", "MENU_HEAD", "SQ" });
 
             this._flexMain.SetEnd(EndStyle.Fill);
-            // DB handler events stay off for the definition list, since this grid is only used for
-            // reading.
+            // Leaving an edited row raises no insert or update here: the definition list is saved
+            // in bulk (BulkInsertUpdateData). Removing a row still raises the delete.
             this._flexMain.IsRaiseDBHandlerEvent = false;
         }
         private void InitGridH(bool bIsExistsData)

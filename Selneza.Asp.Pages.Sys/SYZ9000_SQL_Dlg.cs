@@ -50,16 +50,14 @@ namespace Selneza.Asp.Pages.Sys
             ((System.ComponentModel.ISupportInitialize)(this.m_flexMain)).EndInit();
 
             // Clone copies only the schema, so rows are imported one by one. Deleted rows are
-            // skipped because their current values cannot be read, so the incoming index counts
-            // only rows that are not deleted.
+            // left out, as the page's grid does not show them either, so the incoming index (the
+            // page grid's current row) points at the same entry in this dialog's grid.
             m_dtMain        = dt.Clone();
             foreach (DataRow row in dt.Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                     m_dtMain.ImportRow(row);
             }
-            // This index is used against the filtered copy. For example, if one of rows 0 to 2 was
-            // deleted, the entry after it is now at index 1.
             m_nIndex        = index;
             
             // This is created before the page initialises, because StartInitControl and
